@@ -1,0 +1,20 @@
+using System.Security;
+using Obsavio.Data.Credentials.Model;
+using Obsavio.Data.Credentials.WindowsAppVault;
+using Obsavio.WCF.IPC;
+using Newtonsoft.Json.Linq;
+
+namespace Obsavio.Data.Credentials.Vault
+{
+    internal static class VaultUserExtensions
+    {
+        /// <summary>
+        /// True when any bit of the mask is set in the permissions, not when all are set; a zero
+        /// mask always gives false.
+        /// </summary>
+        public static bool PermissionAllowed(this VaultUserPermissions userPermissions, VaultUserPermissionMask mask)
+        {
+            return ((int)userPermissions & (int)mask) > 0;
+        }
+    }
+}

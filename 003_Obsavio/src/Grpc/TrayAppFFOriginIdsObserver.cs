@@ -1,0 +1,49 @@
+using Obsavio.Logging;
+using Google.Protobuf.WellKnownTypes;
+using System;
+using System.Reflection;
+
+namespace Obsavio.Grpc;
+
+internal class TrayAppFFOriginIdsObserver : GrpcObserver<TrayApp.TrayAppClient>
+{
+    private static readonly Logger log = Log.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
+    /// <summary>
+    /// Must return origin ids. With no handler, the reply is an empty list.
+    /// </summary>
+    public event Func<string[]> OnGetFFOriginIds;
+
+    public TrayAppFFOriginIdsObserver() : base()
+    {
+        _client = ObsavioGrpcClientFactory.GetTrayAppClient();
+    }
+
+    protected override async Task Monitor(CancellationToken cancellationToken)
+    {
+        try
+        {
+            using (var call = _client.SubscribeGetFFOriginIds())
+            {
+                while (await call.ResponseStream.MoveNext(cancellationToken))
+                {
+                    // Only the arrival of the request matters, because its content is not read.
+                    var request = call.ResponseStream.Current;
+                    var message = new GetFFOriginIdsMessage();
+                    message.Ids.AddRange(OnGetFFOriginIds?.Invoke() ?? Array.Empty<string>());
+                    await call.RequestStream.WriteAsync(message);
+                }
+            }
+        }
+        catch (Exception ex)
+        {
+            // Non-cancellation failures resubscribe with a fresh token. This restart is not
+            // tracked by _task.
+            if (ex is not OperationCanceledException) // we are canceling the operation to restart the connection.
+            {
+                _cancellationToken.Dispose();
+                _cancellationToken = new();
+                _ = Monitor(_cancellationToken.Token);
+            }
+        }
+    }
+}

@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.Serialization;
-using Obsavio.Crypto.Schemes;
 using Obsavio.Data;
 using Obsavio.Logging;
 using Obsavio.Utilities;

@@ -1,4 +1,3 @@
-using Obsavio.Grpc.Common;
 using Obsavio.Cryptography;
 using Obsavio.Logging;
 using Obsavio.Utilities;

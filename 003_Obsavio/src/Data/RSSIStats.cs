@@ -1,5 +1,4 @@
 using Obsavio.Logging;
-using Obsavio.Native.Types;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,6 +1,3 @@
-using Obsavio.EncryptionLibrary.Configuration;
-using Obsavio.Extensions;
-using Obsavio.UI.Configuration;
 using System.Runtime.Serialization;
 
 namespace Obsavio.Data

@@ -10,7 +10,7 @@ namespace Obsavio.Grpc;
 
 static class GrpcCommon
 {
-    public static ObsavioInfo ToObsavioInfo(ObsavioInfo2 key)
+    public static ObsavioInfo ToObsavioInfo(this ObsavioInfo2 key)
     {
         // The uid travels as the little-endian bytes of a ushort; fewer than two bytes throws,
         // extra bytes are ignored.
@@ -40,7 +40,7 @@ static class GrpcCommon
     /// Reverse of ToObsavioInfo; the uid is packed as two little-endian bytes, for example 0x0102
     /// as 02 01.
     /// </summary>
-    public static ObsavioInfo2 FromObsavioInfo(ObsavioInfo key) =>
+    public static ObsavioInfo2 FromObsavioInfo(this ObsavioInfo key) =>
         new()
         {
             Uid = Google.Protobuf.ByteString.CopyFrom(BitConverter.GetBytes(key.UID.ToUShort())),
@@ -73,14 +73,14 @@ static class GrpcCommon
     /// Status codes cross the wire as plain ints and are cast back with no range check.
     /// </summary>
     internal static AuthenticatedKeyModificationResponse ToAuthenticatedKeyModificationResponse(
-        AuthenticatedKeyModificationResponse2 response)
+        this AuthenticatedKeyModificationResponse2 response)
     {
         return new AuthenticatedKeyModificationResponse((ApiStatusCode)response.LoginApiResponse,
             (ApiStatusCode)response.ApiCallResponse, response.ChangedInLocal);
     }
 
     internal static AuthenticatedKeyModificationResponse2 FromAuthenticatedKeyModificationResponse(
-        AuthenticatedKeyModificationResponse response)
+        this AuthenticatedKeyModificationResponse response)
     {
         return new AuthenticatedKeyModificationResponse2
         {
@@ -94,7 +94,7 @@ static class GrpcCommon
     /// <summary>
     /// The uid bytes are read as a ushort as in ToObsavioInfo; LastSeen is rebuilt from ticks.
     /// </summary>
-    internal static ScannedDevice ToScannedDevice(ScannedDevice2 device)
+    internal static ScannedDevice ToScannedDevice(this ScannedDevice2 device)
     {
         return new ScannedDevice(device.Rssi, new BluetoothHardwareAddress(device.Address.ToArray()),
             new KeyUID(BitConverter.ToUInt16(device.Uid.ToByteArray())), (byte)device.Type,
@@ -102,7 +102,7 @@ static class GrpcCommon
             (ushort)device.FirmwareVersion, (sbyte)device.RawTxPower);
     }
 
-    internal static ScannedDevice2 FromScannedDevice(ScannedDevice device)
+    internal static ScannedDevice2 FromScannedDevice(this ScannedDevice device)
     {
         return new ScannedDevice2
         {

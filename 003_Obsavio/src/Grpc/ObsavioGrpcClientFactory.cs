@@ -22,6 +22,7 @@ class ObsavioGrpcClientFactory
         return GrpcChannel.ForAddress("http://localhost:5001", new GrpcChannelOptions
         {
             HttpHandler = NamedPipesConnectionFactory.CreateHandler("OBSAVIO_PIPE"),
+            ThrowOperationCanceledOnCancellation = true,
             LoggerFactory = loggerFactory,
         });
     }

@@ -63,7 +63,7 @@ namespace Obsavio.Utilities
         /// Writes each byte as two lowercase hex digits joined by the separator, so {0x0A, 0xFF}
         /// with ":" gives "0a:ff". A null sequence gives "".
         /// </summary>
-        internal static string ByteArrayToHexString(IEnumerable<byte> array, string separator)
+        internal static string ByteArrayToHexString(this IEnumerable<byte> array, string separator)
         {
             try
             {
@@ -75,12 +75,12 @@ namespace Obsavio.Utilities
             }
         }
 
-        internal static string ByteArrayToHexString(IEnumerable<byte> array, char separator)
+        internal static string ByteArrayToHexString(this IEnumerable<byte> array, char separator)
         {
             return ByteArrayToHexString(array, separator.ToString());
         }
 
-        internal static string ByteArrayToHexString(IEnumerable<byte> array)
+        internal static string ByteArrayToHexString(this IEnumerable<byte> array)
         {
             return ByteArrayToHexString(array, "");
         }
@@ -90,7 +90,7 @@ namespace Obsavio.Utilities
         /// bytes count as zero, so {0x12} gives 0x0012 and {0x12, 0x34} gives 0x1234. More than two
         /// bytes throws.
         /// </summary>
-        internal static ushort ByteArrayToUShort(IEnumerable<byte> array)
+        internal static ushort ByteArrayToUShort(this IEnumerable<byte> array)
         {
             var byteArray = array as byte[] ?? array.ToArray();
             if (byteArray.Count() > 2) throw new ArgumentException("Given array was too long");

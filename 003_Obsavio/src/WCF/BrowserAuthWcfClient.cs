@@ -1,5 +1,4 @@
 using System.ServiceModel;
-using Obsavio.Interop;
 
 namespace Obsavio.WCF
 {

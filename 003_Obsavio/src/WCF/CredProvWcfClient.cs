@@ -2,7 +2,6 @@ using System;
 using System.ServiceModel;
 using System.Security.Principal;
 using Obsavio.Data;
-using Obsavio.Interop;
 using Obsavio.Logging;
 
 namespace Obsavio.WCF

@@ -1,7 +1,6 @@
 using System.ServiceModel;
 using System.Security.Principal;
 using Obsavio.Data;
-using Obsavio.Interop;
 using Obsavio.Logging;
 
 namespace Obsavio.WCF

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
-using Obsavio.Data.Credentials.Parsing;
 using Obsavio.Utilities;
 
 namespace Obsavio.Data.Credentials

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using Obsavio.UserData;
 using Newtonsoft.Json;
 
 namespace Obsavio.Data.Credentials

@@ -1,4 +1,3 @@
-using Obsavio.UserData;
 using Obsavio.Utilities;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

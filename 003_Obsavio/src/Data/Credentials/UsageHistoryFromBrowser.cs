@@ -1,5 +1,4 @@
 using Obsavio.Data.Credentials.Vault;
-using Obsavio.UserData;
 using Obsavio.Utilities;
 using Newtonsoft.Json;
 using System.Runtime.Serialization;

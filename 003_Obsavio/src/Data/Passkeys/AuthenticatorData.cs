@@ -175,7 +175,28 @@ namespace Obsavio.Data.Passkeys
 
         public override AuthenticatorData ReadJson(JsonReader reader, Type objectType, AuthenticatorData existingValue, bool hasExistingValue, Newtonsoft.Json.JsonSerializer serializer)
         {
-            return serializer.Deserialize<AuthenticatorData>(reader);
+            // The JSON holds rawRepresentation as base64: rpIdHash (32), flags, counter (4, big-endian),
+            // then for the attested form the AAGUID (16), the credential ID's length (2, big-endian),
+            // the credential ID and the COSE key. The raw key is not in the layout: the COSE key
+            // stands for it.
+            var raw = serializer.Deserialize<byte[]>(reader);
+            if (raw == null) { return null; }
+
+            var data = new AuthenticatorData(string.Empty)
+            {
+                rpIdHash = raw[..32],
+                flags = raw[32],
+                counter = System.Buffers.Binary.BinaryPrimitives.ReadUInt32BigEndian(raw.AsSpan(33, 4))
+            };
+            if (raw.Length > 37)
+            {
+                data.aaguid = Helper.ReverseOrderGuid(new Guid(raw[37..53]));
+                var credIdLength = System.Buffers.Binary.BinaryPrimitives.ReadUInt16BigEndian(raw.AsSpan(53, 2));
+                data.credentialId = raw[55..(55 + credIdLength)];
+                data.cbor = raw[(55 + credIdLength)..];
+                data.rawPublicKey = data.cbor;
+            }
+            return data;
         }
 
         public override bool CanRead => true;

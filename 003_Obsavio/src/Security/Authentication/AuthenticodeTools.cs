@@ -133,6 +133,47 @@ namespace Obsavio.Security.Authentication
         }
     }
 
+    /// <summary>
+    /// WINTRUST_DATA structure passed to WinVerifyTrust, in its Win32 layout:
+    /// https://learn.microsoft.com/en-us/windows/win32/api/wintrust/ns-wintrust-wintrust_data.
+    /// Built from a WINTRUST_FILE_INFO, which is copied to unmanaged memory for pFile.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential)]
+    internal struct WINTRUST_DATA
+    {
+        public uint cbStruct;                   // sizeof(WINTRUST_DATA)
+        public IntPtr pPolicyCallbackData;      // LPVOID
+        public IntPtr pSIPClientData;           // LPVOID
+        public UiChoice dwUIChoice;
+        public RevocationCheckFlags fdwRevocationChecks;
+        public UnionChoice dwUnionChoice;
+        public IntPtr pFile;                    // WINTRUST_FILE_INFO*: the union, for UnionChoice.File
+        public StateAction dwStateAction;
+        public IntPtr hWVTStateData;            // HANDLE
+        public IntPtr pwszURLReference;         // WCHAR*
+        public TrustProviderFlags dwProvFlags;
+        public UIContext dwUIContext;
+        public IntPtr pSignatureSettings;       // WINTRUST_SIGNATURE_SETTINGS*
+
+        public WINTRUST_DATA(WINTRUST_FILE_INFO fileInfo)
+        {
+            cbStruct = (uint)Marshal.SizeOf(typeof(WINTRUST_DATA));
+            pPolicyCallbackData = IntPtr.Zero;
+            pSIPClientData = IntPtr.Zero;
+            dwUIChoice = UiChoice.NoUI;
+            fdwRevocationChecks = RevocationCheckFlags.None;
+            dwUnionChoice = UnionChoice.File;
+            pFile = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(WINTRUST_FILE_INFO)));
+            Marshal.StructureToPtr(fileInfo, pFile, false);
+            dwStateAction = StateAction.Ignore;
+            hWVTStateData = IntPtr.Zero;
+            pwszURLReference = IntPtr.Zero;
+            dwProvFlags = TrustProviderFlags.Safer;
+            dwUIContext = UIContext.Execute;
+            pSignatureSettings = IntPtr.Zero;
+        }
+    }
+
     internal sealed class UnmanagedPointer : IDisposable
     {
         private IntPtr m_ptr;

@@ -1,6 +1,5 @@
 using Obsavio.Cryptography;
 using Obsavio.Data.Credentials.Vault;
-using Obsavio.UserData;
 using Newtonsoft.Json;
 
 namespace Obsavio.Data.Credentials.Legacy

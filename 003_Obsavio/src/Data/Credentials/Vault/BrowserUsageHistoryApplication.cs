@@ -1,6 +1,5 @@
 using System.Runtime.Serialization;
 using Newtonsoft.Json;
-using Obsavio.UserData;
 
 namespace Obsavio.Data.Credentials.Vault
 {

@@ -1,5 +1,4 @@
 using Obsavio.Cryptography;
-using Obsavio.UserData;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Collections.Generic;

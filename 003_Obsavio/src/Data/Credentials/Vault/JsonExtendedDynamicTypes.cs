@@ -1,5 +1,6 @@
 using Obsavio.Utilities;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Converters;
 using System;
 using System.Collections.Generic;
 using System.Linq;

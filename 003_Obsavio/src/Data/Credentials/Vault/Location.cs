@@ -1,4 +1,3 @@
-using Obsavio.UserData;
 using Newtonsoft.Json;
 using System;
 using System.Runtime.Serialization;

@@ -1,6 +1,7 @@
 using Obsavio.Data.Passkeys;
 using Obsavio.Utilities;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Converters;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,3 @@
-using Obsavio.UserData;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;

@@ -1,6 +1,4 @@
 using System.Security;
-using Obsavio.Data.Credentials.Model;
-using Obsavio.Data.Credentials.WindowsAppVault;
 using Obsavio.WCF.IPC;
 using Newtonsoft.Json.Linq;
 

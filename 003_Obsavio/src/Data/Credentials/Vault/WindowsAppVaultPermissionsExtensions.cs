@@ -1,6 +1,3 @@
-using Obsavio.Data.Credentials.Model;
-using Obsavio.Data.Credentials.QueryHandlers;
-using Obsavio.Data.Credentials.WindowsAppVault;
 
 namespace Obsavio.Data.Credentials.Vault
 {

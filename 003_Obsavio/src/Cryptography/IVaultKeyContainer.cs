@@ -1,0 +1,9 @@
+namespace Obsavio.Cryptography
+{
+    /// <summary>
+    /// The key material of a vault (see <see cref="VaultKey"/>).
+    /// </summary>
+    internal interface IVaultKeyContainer : IEncryptionKeyContainer
+    {
+    }
+}

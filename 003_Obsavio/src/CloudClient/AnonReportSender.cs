@@ -163,19 +163,28 @@ namespace Obsavio.CloudClient
         {
             try
             {
-                return await SendReportDataWithUrl("https://reports-primary.example:8051/", data);
+                return await SendReportDataWithUrl(ReportServer("OBSAVIO_REPORTS_PRIMARY", "https://reports-primary.example:8051/"), data);
             }
             catch (Exception)
             {
                 try
                 {
-                    return await SendReportDataWithUrl("https://reports-fallback.example:8052/", data);
+                    return await SendReportDataWithUrl(ReportServer("OBSAVIO_REPORTS_FALLBACK", "https://reports-fallback.example:8052/"), data);
                 }
                 catch (Exception)
                 {
                     return false;
                 }
             }
+        }
+
+        /// <summary>
+        /// The report server's address: the named environment variable when it is set (to point
+        /// reports at another server, such as one on this machine), else the given default.
+        /// </summary>
+        private static string ReportServer(string setting, string defaultUrl)
+        {
+            return Environment.GetEnvironmentVariable(setting) is { Length: > 0 } url ? url : defaultUrl;
         }
 
         public Task SendDTUReport(int btOpResult)

@@ -9,9 +9,10 @@ using System.Threading.Tasks;
 namespace Obsavio.Grpc;
 
 /// <summary>
-/// DataMember names match the property names. Without DataContract on the class, these attributes
-/// affect only data-contract serialization.
+/// DataMember names match the property names; the contract travels in ICredProvService's
+/// GetInRangeData and UpdateInRange.
 /// </summary>
+[DataContract(Namespace = "http://obsavioUiService", Name = "CredProvData")]
 internal class CredProvData
 {
     [DataMember(Name = "Username")]

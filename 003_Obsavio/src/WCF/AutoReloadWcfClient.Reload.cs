@@ -1,5 +1,6 @@
 using System;
 using System.ServiceModel;
+using System.Threading.Tasks;
 using Obsavio.Utilities;
 
 namespace Obsavio.WCF
@@ -15,12 +16,21 @@ namespace Obsavio.WCF
         private DelayedAction reloadRetry;
 
         /// <summary>
-        /// Builds a new channel from the factory and endpoint and opens it. On success it becomes the
-        /// Service, OnReload runs and the task of MakeIpcService completes; a closed or faulted
-        /// channel calls this again. On failure the task is left pending and the load is retried
-        /// after <see cref="ReloadRetryDelay"/>.
+        /// Loads the service in the background, so that MakeIpcService hands back its task at once
+        /// while the service is not there yet.
         /// </summary>
         private void ReloadService()
+        {
+            Task.Run(LoadService);
+        }
+
+        /// <summary>
+        /// Builds a new channel from the factory and endpoint and opens it. On success it becomes the
+        /// Service, OnReload runs and the task of MakeIpcService completes; a closed or faulted
+        /// channel reloads it. On failure the task is left pending and the load is retried after
+        /// <see cref="ReloadRetryDelay"/>.
+        /// </summary>
+        private void LoadService()
         {
             lock (this.reloadLocker)
             {
@@ -66,7 +76,7 @@ namespace Obsavio.WCF
                     {
                         this.tcs.Reset();
                     }
-                    this.reloadRetry ??= new DelayedAction(ReloadService);
+                    this.reloadRetry ??= new DelayedAction(LoadService);
                     this.reloadRetry.Schedule(ReloadRetryDelay);
                 }
             }

@@ -7,7 +7,7 @@ namespace CredentialProvider.Interop
     /// <summary>
     /// Raised by the provider to make the logon UI re-enumerate its credentials.
     /// </summary>
-    [ComImport, Guid("34201E5A-A787-41A3-A5A4-BD6DCF2A854E"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown), TypeIdentifier]
+    [ComImport, Guid("34201E5A-A787-41A3-A5A4-BD6DCF2A854E"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface ICredentialProviderEvents
     {
         /// <summary>

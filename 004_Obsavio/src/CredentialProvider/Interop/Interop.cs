@@ -7,7 +7,7 @@ namespace CredentialProvider.Interop
     /// Field order and Pack = 8 must match the native struct, since the logon UI reads this memory
     /// directly.
     /// </summary>
-    [StructLayout(LayoutKind.Sequential, Pack = 8), TypeIdentifier("D545DB01-E522-4A63-AF83-D8DDF954004F", "CredentialProvider.Interop._CREDENTIAL_PROVIDER_CREDENTIAL_SERIALIZATION")]
+    [StructLayout(LayoutKind.Sequential, Pack = 8)]
     public struct _CREDENTIAL_PROVIDER_CREDENTIAL_SERIALIZATION
     {
         public uint ulAuthenticationPackage;
@@ -23,7 +23,7 @@ namespace CredentialProvider.Interop
     /// Describes one tile field; dwFieldID is the index the logon UI uses in every later per-field
     /// call.
     /// </summary>
-    [StructLayout(LayoutKind.Sequential, Pack = 8), TypeIdentifier("D545DB01-E522-4A63-AF83-D8DDF954004F", "CredentialProvider.Interop._CREDENTIAL_PROVIDER_FIELD_DESCRIPTOR")]
+    [StructLayout(LayoutKind.Sequential, Pack = 8)]
     public struct _CREDENTIAL_PROVIDER_FIELD_DESCRIPTOR
     {
         public uint dwFieldID;
@@ -37,7 +37,6 @@ namespace CredentialProvider.Interop
     /// Enum values are positional and must match the native numbering, so members must not be
     /// reordered or inserted.
     /// </summary>
-    [TypeIdentifier("D545DB01-E522-4A63-AF83-D8DDF954004F", "CredentialProvider.Interop._CREDENTIAL_PROVIDER_FIELD_INTERACTIVE_STATE")]
     public enum _CREDENTIAL_PROVIDER_FIELD_INTERACTIVE_STATE
     {
         CPFIS_NONE,
@@ -46,7 +45,6 @@ namespace CredentialProvider.Interop
         CPFIS_FOCUSED
     }
 
-    [TypeIdentifier("D545DB01-E522-4A63-AF83-D8DDF954004F", "CredentialProvider.Interop._CREDENTIAL_PROVIDER_FIELD_STATE")]
     public enum _CREDENTIAL_PROVIDER_FIELD_STATE
     {
         CPFS_HIDDEN,
@@ -58,7 +56,6 @@ namespace CredentialProvider.Interop
     /// <summary>
     /// Same rule: the ordinal of each member is what crosses the COM boundary.
     /// </summary>
-    [TypeIdentifier("D545DB01-E522-4A63-AF83-D8DDF954004F", "CredentialProvider.Interop._CREDENTIAL_PROVIDER_FIELD_TYPE")]
     public enum _CREDENTIAL_PROVIDER_FIELD_TYPE
     {
         CPFT_INVALID,
@@ -77,7 +74,6 @@ namespace CredentialProvider.Interop
     /// Tells the logon UI whether GetSerialization produced a credential and whether it should
     /// submit.
     /// </summary>
-    [TypeIdentifier("D545DB01-E522-4A63-AF83-D8DDF954004F", "CredentialProvider.Interop._CREDENTIAL_PROVIDER_GET_SERIALIZATION_RESPONSE")]
     public enum _CREDENTIAL_PROVIDER_GET_SERIALIZATION_RESPONSE
     {
         CPGSR_NO_CREDENTIAL_NOT_FINISHED,
@@ -86,7 +82,6 @@ namespace CredentialProvider.Interop
         CPGSR_RETURN_NO_CREDENTIAL_FINISHED
     }
 
-    [TypeIdentifier("D545DB01-E522-4A63-AF83-D8DDF954004F", "CredentialProvider.Interop._CREDENTIAL_PROVIDER_STATUS_ICON")]
     public enum _CREDENTIAL_PROVIDER_STATUS_ICON
     {
         CPSI_NONE,
@@ -98,7 +93,6 @@ namespace CredentialProvider.Interop
     /// <summary>
     /// The scenario the logon UI is creating the provider for.
     /// </summary>
-    [TypeIdentifier("D545DB01-E522-4A63-AF83-D8DDF954004F", "CredentialProvider.Interop._CREDENTIAL_PROVIDER_USAGE_SCENARIO")]
     public enum _CREDENTIAL_PROVIDER_USAGE_SCENARIO
     {
         CPUS_INVALID,

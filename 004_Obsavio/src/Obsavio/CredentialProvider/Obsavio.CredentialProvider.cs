@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using CredentialProvider.Interop;
 using Obsavio.SystemInfo;
+using Obsavio.Grpc;
 using Obsavio.WCF;
 using Microsoft.Win32;
 using System.ServiceModel;
@@ -469,14 +470,14 @@ namespace Obsavio.CredentialProvider
             {
                 case _CREDENTIAL_PROVIDER_USAGE_SCENARIO.CPUS_LOGON:
                 case _CREDENTIAL_PROVIDER_USAGE_SCENARIO.CPUS_UNLOCK_WORKSTATION:
-                    return Constants.S_OK;
+                    return HResultValues.S_OK;
                 case _CREDENTIAL_PROVIDER_USAGE_SCENARIO.CPUS_INVALID:
                 case _CREDENTIAL_PROVIDER_USAGE_SCENARIO.CPUS_CHANGE_PASSWORD:
                 case _CREDENTIAL_PROVIDER_USAGE_SCENARIO.CPUS_CREDUI:
                 case _CREDENTIAL_PROVIDER_USAGE_SCENARIO.CPUS_PLAP:
-                    return Constants.E_NOTIMPL;
+                    return HResultValues.E_NOTIMPL;
                 default:
-                    return Constants.E_INVALIDARG;
+                    return HResultValues.E_INVALIDARG;
             }
         }
 
@@ -484,7 +485,7 @@ namespace Obsavio.CredentialProvider
         {
             Logger.LogMethodCall();
 
-            return Constants.E_NOTIMPL;
+            return HResultValues.E_NOTIMPL;
         }
 
         public int Advise(ICredentialProviderEvents pcpe, uint upAdviseContext)
@@ -504,7 +505,7 @@ namespace Obsavio.CredentialProvider
 
             Logger.LogMethodLeave();
 
-            return Constants.S_OK;
+            return HResultValues.S_OK;
         }
 
         public int UnAdvise()
@@ -523,7 +524,7 @@ namespace Obsavio.CredentialProvider
 
             Logger.LogMethodLeave();
 
-            return Constants.S_OK;
+            return HResultValues.S_OK;
         }
 
         public int GetFieldDescriptorCount(out uint pdwCount)
@@ -532,7 +533,7 @@ namespace Obsavio.CredentialProvider
 
             pdwCount = (uint) descriptors.Count;
 
-            return Constants.S_OK;
+            return HResultValues.S_OK;
         }
 
         public int GetFieldDescriptorAt(uint dwIndex, [Out] IntPtr ppcpfd)
@@ -542,7 +543,7 @@ namespace Obsavio.CredentialProvider
             // Field indexes are assumed to be the FieldId values 0 to Count-1, in order, because a
             // FieldId is formed directly from dwIndex.
             if (dwIndex >= descriptors.Count)
-                return Constants.E_INVALIDARG;
+                return HResultValues.E_INVALIDARG;
 
             var descriptor = descriptors[(FieldId)dwIndex];
             // The descriptor is copied into CoTaskMem so the caller can free it. That pointer is
@@ -554,7 +555,7 @@ namespace Obsavio.CredentialProvider
 
             Logger.LogMethodLeave();
 
-            return Constants.S_OK;
+            return HResultValues.S_OK;
         }
 
         public int GetCredentialCount(out uint pdwCount, out uint pdwDefault, out int pbAutoLogonWithDefault)
@@ -577,7 +578,7 @@ namespace Obsavio.CredentialProvider
 
             Logger.LogMethodLeave();
 
-            return Constants.S_OK;
+            return HResultValues.S_OK;
         }
 
         public int GetCredentialAt(uint dwIndex, out ICredentialProviderCredential ppcpc)
@@ -589,11 +590,12 @@ namespace Obsavio.CredentialProvider
             if (credentialTile == null)
             {
                 credentialTile = credentialedUsers[(int)dwIndex].Tile;
+                credentialTile.UsageScenario = usageScenario;
             }
 
             ppcpc = credentialTile;
 
-            return Constants.S_OK;
+            return HResultValues.S_OK;
         }
 
         private void ReleaseEnumeratedCreds()

@@ -34,6 +34,12 @@ namespace Obsavio.WCF
         {
             lock (this.reloadLocker)
             {
+                // Another load got there first (MakeIpcService called twice before the service came).
+                if (this.tcs.Task.IsCompleted && this.Service is ICommunicationObject { State: CommunicationState.Opened })
+                {
+                    return;
+                }
+
                 // A completed task belongs to the channel that just closed: later callers wait for
                 // the new one.
                 if (this.tcs.Task.IsCompleted)
@@ -71,10 +77,6 @@ namespace Obsavio.WCF
                         failed.Closed -= WcfClient_ClosedOrFaulted;
                         failed.Faulted -= WcfClient_ClosedOrFaulted;
                         failed.Abort();
-                    }
-                    if (this.tcs.Task.IsCompleted)
-                    {
-                        this.tcs.Reset();
                     }
                     this.reloadRetry ??= new DelayedAction(LoadService);
                     this.reloadRetry.Schedule(ReloadRetryDelay);

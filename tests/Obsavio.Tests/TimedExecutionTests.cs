@@ -25,6 +25,38 @@ public class TimedExecutionTests
     }
 
     [Fact]
+    public async Task LongRunningActionBlocksReschedulingUntilItSignalsCompletion()
+    {
+        var runs = 0;
+        var action = new DelayedLongRunningAction(() => Interlocked.Increment(ref runs), actionWillReportComplete: true);
+
+        Assert.True(action.Schedule(TimeSpan.FromMilliseconds(20)));
+        await Task.Delay(300);
+        Assert.Equal(1, runs);
+        Assert.True(action.Working && action.Pending);
+        Assert.False(action.Schedule(TimeSpan.Zero));
+
+        action.SignalComplete();
+        Assert.False(action.Pending);
+        Assert.True(action.Schedule(TimeSpan.FromMilliseconds(20)));
+    }
+
+    [Fact]
+    public async Task ThresholdContainerReschedulesAfterTooManyAttemptsWhileScheduled()
+    {
+        var runs = 0;
+        var container = new ThreshholdDelayedActionContainer<DelayedAction>(new DelayedAction(() => Interlocked.Increment(ref runs)), 2);
+
+        Assert.True(container.Schedule(TimeSpan.FromSeconds(30)));
+        Assert.False(container.Schedule(TimeSpan.FromMilliseconds(20)));
+        Assert.False(container.Schedule(TimeSpan.FromMilliseconds(20)));
+        // The third attempt while scheduled passes the threshold: the long wait is replaced.
+        Assert.True(container.Schedule(TimeSpan.FromMilliseconds(20)));
+        await Task.Delay(400);
+        Assert.Equal(1, runs);
+    }
+
+    [Fact]
     public async Task PollingActionRunsAtStartAndEveryPeriodUntilStopped()
     {
         var runs = 0;

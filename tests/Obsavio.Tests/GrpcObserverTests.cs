@@ -258,10 +258,10 @@ public class GrpcObserverTests(ObsavioServiceFixture fixture)
         observer.Startup();
         await service.KeyUpdates.WhenSubscribed().WaitAsync(Wait);
         observer.Shutdown();
+        await WcfClientTests.Until(() => service.KeyUpdates.Subscribers == 0);
         await Task.Delay(500);
 
         Assert.Equal(before + 1, service.KeyUpdates.SubscriptionCount);
-        Assert.Equal(0, service.KeyUpdates.Subscribers);
     }
 
     [Fact]

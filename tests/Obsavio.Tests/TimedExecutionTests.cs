@@ -14,8 +14,7 @@ public class TimedExecutionTests
         Assert.True(action.Schedule(TimeSpan.FromMilliseconds(50)));
         Assert.False(action.Schedule(TimeSpan.FromMilliseconds(10)));
         Assert.True(action.Scheduled);
-        await Task.Delay(400);
-        Assert.Equal(1, runs);
+        await WcfClientTests.Until(() => runs == 1);
         Assert.False(action.Scheduled);
 
         action.Schedule(TimeSpan.FromMilliseconds(100));
@@ -31,8 +30,7 @@ public class TimedExecutionTests
         var action = new DelayedLongRunningAction(() => Interlocked.Increment(ref runs), actionWillReportComplete: true);
 
         Assert.True(action.Schedule(TimeSpan.FromMilliseconds(20)));
-        await Task.Delay(300);
-        Assert.Equal(1, runs);
+        await WcfClientTests.Until(() => runs == 1);
         Assert.True(action.Working && action.Pending);
         Assert.False(action.Schedule(TimeSpan.Zero));
 
@@ -52,8 +50,7 @@ public class TimedExecutionTests
         Assert.False(container.Schedule(TimeSpan.FromMilliseconds(20)));
         // The third attempt while scheduled passes the threshold: the long wait is replaced.
         Assert.True(container.Schedule(TimeSpan.FromMilliseconds(20)));
-        await Task.Delay(400);
-        Assert.Equal(1, runs);
+        await WcfClientTests.Until(() => runs == 1);
     }
 
     [Fact]
@@ -61,13 +58,16 @@ public class TimedExecutionTests
     {
         var runs = 0;
         var polling = new PollingAction(() => Interlocked.Increment(ref runs));
+        var started = DateTime.UtcNow;
         await polling.StartAsync(TimeSpan.Zero, TimeSpan.FromMilliseconds(50));
-        await Task.Delay(500);
+        await WcfClientTests.Until(() => runs >= 3);
         polling.Stop();
         var stoppedAt = runs;
+        var elapsed = DateTime.UtcNow - started;
         await Task.Delay(200);
 
-        Assert.InRange(stoppedAt, 3, 12);
+        // Never faster than its period, and at most one more run once stopped.
+        Assert.True(stoppedAt <= elapsed.TotalMilliseconds / 50 + 2);
         Assert.InRange(runs, stoppedAt, stoppedAt + 1);
     }
 
@@ -78,7 +78,7 @@ public class TimedExecutionTests
         Assert.True(new TimeoutAction(() => { }).Start(TimeSpan.FromSeconds(2), ok => reported = ok));
         Assert.True(reported);
 
-        var result = new TimeoutAction(() => Thread.Sleep(3000)).Start(TimeSpan.FromMilliseconds(100), ok => reported = ok);
+        var result = new TimeoutAction(() => Thread.Sleep(5000)).Start(TimeSpan.FromMilliseconds(100), ok => reported = ok);
         Assert.Equal((false, (bool?)false), (result, reported));
     }
 

@@ -3,6 +3,7 @@ using System.Text;
 using CredentialProvider.Interop;
 using Obsavio.CredentialProvider;
 using Obsavio.Stubs;
+using Obsavio.SystemInfo;
 using Xunit;
 using Provider = Obsavio.CredentialProvider.CredentialProvider;
 
@@ -100,6 +101,18 @@ public class CredentialProviderTests : IDisposable
     }
 
     [Fact]
+    public void EachAccountGetsItsOwnTile()
+    {
+        var provider = Start(_CREDENTIAL_PROVIDER_USAGE_SCENARIO.CPUS_LOGON, out _);
+        provider.GetCredentialAt(0, out var first);
+        provider.GetCredentialAt(1, out var second);
+        Assert.NotSame(first, second);
+        first.GetComboBoxValueAt((uint)FieldId.Username, 0, out var firstAccount);
+        second.GetComboBoxValueAt((uint)FieldId.Username, 0, out var secondAccount);
+        Assert.Equal(("CORP\\alice", "CORP\\bob"), (firstAccount, secondAccount));
+    }
+
+    [Fact]
     public async Task TileSwitchesToOneClickLoginWhileTheKeyIsInRange()
     {
         host.SetUser("CORP\\alice", "from-service", false);
@@ -116,7 +129,8 @@ public class CredentialProviderTests : IDisposable
         tile.GetSubmitButtonValue((uint)FieldId.SubmitButton, out var beside);
         Assert.Equal((_CREDENTIAL_PROVIDER_FIELD_STATE.CPFS_HIDDEN, _CREDENTIAL_PROVIDER_FIELD_STATE.CPFS_DISPLAY_IN_SELECTED_TILE, FieldId.Message),
             (password, message, (FieldId)beside));
-        await Until(() => logonUi.Calls.Contains("CredentialsChanged 7"));
+        if ((int)new LegacySystemInfo().GetWindowsVersion() < 80) // the provider's own condition
+            await Until(() => logonUi.Calls.Contains("CredentialsChanged 7"));
 
         var backBefore = logonUi.Calls.Count(c => c == "Submit beside Password");
         host.SetUser("CORP\\alice", "from-service", false);

@@ -433,7 +433,6 @@ namespace Obsavio.CredentialProvider
     {
         private _CREDENTIAL_PROVIDER_USAGE_SCENARIO usageScenario = _CREDENTIAL_PROVIDER_USAGE_SCENARIO.CPUS_INVALID;
         private bool rebuildEnumeratedCredentials = true;
-        private CredentialProviderTile credentialTile;
         internal ICredentialProviderEvents CredentialProviderEvents;
         internal uint CredentialProviderEventsAdviseContext;
 
@@ -585,13 +584,8 @@ namespace Obsavio.CredentialProvider
         {
             Logger.LogMethodCall(dwIndex);
 
-            // Only the first requested tile is ever cached. Every later index returns that same
-            // tile, whatever dwIndex is.
-            if (credentialTile == null)
-            {
-                credentialTile = credentialedUsers[(int)dwIndex].Tile;
-                credentialTile.UsageScenario = usageScenario;
-            }
+            var credentialTile = credentialedUsers[(int)dwIndex].Tile;
+            credentialTile.UsageScenario = usageScenario;
 
             ppcpc = credentialTile;
 

@@ -13,7 +13,7 @@ namespace Obsavio.Tests;
 /// <summary>The service stand-in, started once for the observer tests (they share its pipe).</summary>
 public sealed class ObsavioServiceFixture : IAsyncLifetime
 {
-    public ObsavioServiceStub Service { get; private set; }
+    public ObsavioServiceStub Service { get; set; }
     public async Task InitializeAsync() => Service = await ObsavioServiceStub.StartAsync();
     public async Task DisposeAsync() => await Service.DisposeAsync();
 }
@@ -262,6 +262,24 @@ public class GrpcObserverTests(ObsavioServiceFixture fixture)
         await Task.Delay(500);
 
         Assert.Equal(before + 1, service.KeyUpdates.SubscriptionCount);
+    }
+
+    [Fact]
+    public async Task RestartingObserverWhoseStreamCarriedNothingResubscribesWhenTheServiceComesBack()
+    {
+        var observer = new PreferencesObserver();
+        var removed = new TaskCompletionSource<ObsavioChangedEventArgs>(TaskCreationOptions.RunContinuationsAsynchronously);
+        observer.OnKeyRemoved += (_, e) => removed.TrySetResult(e);
+        observer.Startup();
+        await service.KeyUpdates.WhenSubscribed().WaitAsync(Wait);
+
+        await service.DisposeAsync();
+        var restarted = fixture.Service = await ObsavioServiceStub.StartAsync();
+        await restarted.KeyUpdates.WhenSubscribed().WaitAsync(Wait);
+        restarted.KeyUpdates.Publish(new UpdateKeyResponseMessage { KeyRemoved = new() { Key = Key("Gone") } });
+
+        Assert.Equal("Gone", (await removed.Task.WaitAsync(Wait)).Key.Name);
+        observer.Shutdown();
     }
 
     [Fact]

@@ -55,9 +55,9 @@ internal class BluetoothInRangeObserver : BluetoothObserver
         }
         catch (Exception ex)
         {
-            // Any failure other than cancellation resubscribes with a fresh token source. Shutdown
-            // then cancels that new source, but it waits only on the first task.
-            if (ex is not OperationCanceledException) // we are canceling the operation to restart the connection.
+            // Any failure, unless Monitor's own token was cancelled, resubscribes with a fresh token
+            // source. Shutdown then cancels that new source, but it waits only on the first task.
+            if (!cancellationToken.IsCancellationRequested) // we are canceling the operation to restart the connection.
             {
                 _cancellationToken.Dispose();
                 _cancellationToken = new();

@@ -22,7 +22,6 @@ class ObsavioGrpcClientFactory
         return GrpcChannel.ForAddress("http://localhost:5001", new GrpcChannelOptions
         {
             HttpHandler = NamedPipesConnectionFactory.CreateHandler("OBSAVIO_PIPE"),
-            ThrowOperationCanceledOnCancellation = true,
             LoggerFactory = loggerFactory,
         });
     }

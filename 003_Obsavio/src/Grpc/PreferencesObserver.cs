@@ -68,9 +68,9 @@ public class PreferencesObserver : GrpcObserver<Preferences.PreferencesClient>
         }
         catch (Exception ex)
         {
-            // Any non-cancellation failure resubscribes with a new token source. The untracked
-            // restarted task is not awaited by Shutdown.
-            if (ex is not OperationCanceledException) // we are canceling the operation to restart the connection.
+            // Any failure, unless Monitor's own token was cancelled, resubscribes with a new token
+            // source. The untracked restarted task is not awaited by Shutdown.
+            if (!cancellationToken.IsCancellationRequested) // we are canceling the operation to restart the connection.
             {
                 _cancellationToken.Dispose();
                 _cancellationToken = new();

@@ -36,9 +36,9 @@ internal class TrayAppFFOriginIdsObserver : GrpcObserver<TrayApp.TrayAppClient>
         }
         catch (Exception ex)
         {
-            // Non-cancellation failures resubscribe with a fresh token. This restart is not
-            // tracked by _task.
-            if (ex is not OperationCanceledException) // we are canceling the operation to restart the connection.
+            // Failures resubscribe with a fresh token unless Monitor's own token was cancelled. This
+            // restart is not tracked by _task.
+            if (!cancellationToken.IsCancellationRequested) // we are canceling the operation to restart the connection.
             {
                 _cancellationToken.Dispose();
                 _cancellationToken = new();

@@ -37,8 +37,9 @@ internal class TrayAppFFPathObserver : GrpcObserver<TrayApp.TrayAppClient>
         }
         catch (Exception ex)
         {
-            // Non-cancellation failures resubscribe. Shutdown waits only on the original task.
-            if (ex is not OperationCanceledException) // we are canceling the operation to restart the connection.
+            // Failures resubscribe unless Monitor's own token was cancelled. Shutdown waits only on
+            // the original task.
+            if (!cancellationToken.IsCancellationRequested) // we are canceling the operation to restart the connection.
             {
                 _cancellationToken.Dispose();
                 _cancellationToken = new();

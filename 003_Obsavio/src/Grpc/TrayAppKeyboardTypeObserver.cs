@@ -39,9 +39,9 @@ internal class TrayAppKeyboardTypeObserver : GrpcObserver<TrayApp.TrayAppClient>
         }
         catch (Exception ex)
         {
-            // Non-cancellation failures resubscribe with a new token source. The restarted task is
-            // not awaited.
-            if (ex is not OperationCanceledException) // we are canceling the operation to restart the connection.
+            // Failures resubscribe with a new token source unless Monitor's own token was cancelled.
+            // The restarted task is not awaited.
+            if (!cancellationToken.IsCancellationRequested) // we are canceling the operation to restart the connection.
             {
                 _cancellationToken.Dispose();
                 _cancellationToken = new();

@@ -67,9 +67,9 @@ internal class TrayAppObserver : GrpcObserver<TrayApp.TrayAppClient>
         }
         catch (Exception ex)
         {
-            // Any failure other than cancellation starts a fresh subscription on a new token.
-            // Shutdown cancels that new token but waits only on the first task.
-            if (ex is not OperationCanceledException) // we are canceling the operation to restart the connection.
+            // Any failure, unless Monitor's own token was cancelled, starts a fresh subscription on a
+            // new token. Shutdown cancels that new token but waits only on the first task.
+            if (!cancellationToken.IsCancellationRequested) // we are canceling the operation to restart the connection.
             {
                 _cancellationToken.Dispose();
                 _cancellationToken = new();

@@ -66,7 +66,7 @@ public sealed class ReportServer : IDisposable
         listener.Close();
     }
 
-    /// <summary>Runs the server until stdin closes or Ctrl+C; prints each report as it arrives.</summary>
+    /// <summary>Runs the server until Ctrl+C; prints each report as it arrives.</summary>
     public static void Main(string[] args)
     {
         var port = args.Length > 0 ? int.Parse(args[0]) : 8051;

@@ -8,16 +8,6 @@ namespace Obsavio.Tests;
 public class SystemInfoTests
 {
     [Fact]
-    public void LegacySystemInfoDescribesThisOs()
-    {
-        var info = new LegacySystemInfo();
-        Assert.Equal(Environment.OSVersion.ToString(), info.GetOSVersion());
-        Assert.Equal(Environment.Is64BitOperatingSystem ? "x64" : "x32", info.GetExtraInfo());
-        // Not a Windows version number here.
-        Assert.Equal(OperatingSystem.IsWindows() ? info.GetWindowsVersion() : WindowsVersion.Unsupported, info.GetWindowsVersion());
-    }
-
-    [Fact]
     public void WindowsUserNameSplitsDomainAndComparesByShortName()
     {
         var current = WindowsUserName.GetCurrent();

@@ -78,6 +78,11 @@ public class VaultJsonTests
     [InlineData("http://localhost:8080/x", "", "localhost", "", true)]
     [InlineData("https://a.b.example.org", "a.b", "example", "org", true)]
     [InlineData("not a url", "", "", "", false)]
+    [InlineData("accounts.example.co.uk", "accounts", "example", "co.uk", true)]
+    [InlineData("shop.example.com.au", "shop", "example", "com.au", true)]
+    [InlineData("mail.gmx.de", "mail", "gmx", "de", true)]
+    [InlineData("my.ing.nl", "my", "ing", "nl", true)]
+    [InlineData("cdn.abc.io", "cdn", "abc", "io", true)]
     public void ParsedWebUsageSplitsHosts(string url, string sub, string domain, string tld, bool valid)
     {
         var parsed = new ParsedWebUsage(url);

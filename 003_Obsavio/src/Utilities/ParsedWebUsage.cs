@@ -11,6 +11,8 @@ namespace Obsavio.Utilities
         public string TLD { get; } = "";
         public bool valid { get; }
 
+        private static readonly HashSet<string> SecondLevels = new() { "co", "com", "net", "org", "gov", "edu", "ac", "or", "ne" };
+
         public ParsedWebUsage(string url)
         {
             if (string.IsNullOrWhiteSpace(url)) { return; }
@@ -28,8 +30,8 @@ namespace Obsavio.Utilities
                 return;
             }
 
-            // A two-letter country code under a short second level ("co.uk", "com.au") is one TLD.
-            var tldLabels = labels.Length > 2 && labels[^1].Length == 2 && labels[^2].Length <= 3 ? 2 : 1;
+            // A two-letter country code under a usual second level ("co.uk", "com.au") is one TLD.
+            var tldLabels = labels.Length > 2 && labels[^1].Length == 2 && SecondLevels.Contains(labels[^2]) ? 2 : 1;
             TLD = string.Join(".", labels, labels.Length - tldLabels, tldLabels);
             Domain = labels[labels.Length - tldLabels - 1];
             SubDomain = string.Join(".", labels, 0, labels.Length - tldLabels - 1);

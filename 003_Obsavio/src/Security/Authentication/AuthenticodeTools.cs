@@ -45,7 +45,7 @@ namespace Obsavio.Security.Authentication
             using (UnmanagedPointer guidPtr = new UnmanagedPointer(Marshal.AllocHGlobal(Marshal.SizeOf(typeof(Guid))), AllocMethod.HGlobal))
             using (UnmanagedPointer wvtDataPtr = new UnmanagedPointer(Marshal.AllocHGlobal(Marshal.SizeOf(typeof(WINTRUST_DATA))), AllocMethod.HGlobal))
             {
-                WINTRUST_DATA wvtData = new WINTRUST_DATA(fileInfo);
+                using WINTRUST_DATA wvtData = new WINTRUST_DATA(fileInfo);
                 IntPtr pGuid = guidPtr;
                 IntPtr pWvtData = wvtDataPtr;
                 Marshal.StructureToPtr(wintrust_action_generic_verify_v2, pGuid, true);
@@ -136,10 +136,11 @@ namespace Obsavio.Security.Authentication
     /// <summary>
     /// WINTRUST_DATA structure passed to WinVerifyTrust, in its Win32 layout:
     /// https://learn.microsoft.com/en-us/windows/win32/api/wintrust/ns-wintrust-wintrust_data.
-    /// Built from a WINTRUST_FILE_INFO, which is copied to unmanaged memory for pFile.
+    /// Built from a WINTRUST_FILE_INFO, which is copied to unmanaged memory for pFile; Dispose
+    /// frees that copy.
     /// </summary>
     [StructLayout(LayoutKind.Sequential)]
-    internal struct WINTRUST_DATA
+    internal struct WINTRUST_DATA : IDisposable
     {
         public uint cbStruct;                   // sizeof(WINTRUST_DATA)
         public IntPtr pPolicyCallbackData;      // LPVOID
@@ -171,6 +172,12 @@ namespace Obsavio.Security.Authentication
             dwProvFlags = TrustProviderFlags.Safer;
             dwUIContext = UIContext.Execute;
             pSignatureSettings = IntPtr.Zero;
+        }
+
+        public void Dispose()
+        {
+            Marshal.DestroyStructure<WINTRUST_FILE_INFO>(pFile);
+            Marshal.FreeHGlobal(pFile);
         }
     }
 

@@ -51,9 +51,7 @@ namespace Obsavio.WCF
                 // not load a second one.
                 if (this.Service is ICommunicationObject previous)
                 {
-                    previous.Closed -= WcfClient_ClosedOrFaulted;
-                    previous.Faulted -= WcfClient_ClosedOrFaulted;
-                    previous.Abort();
+                    LetGo(previous);
                 }
 
                 T channel = default;
@@ -74,14 +72,20 @@ namespace Obsavio.WCF
                     Log.Debug($"Could not load {typeof(T).Name}, retrying: {e.Message}");
                     if (channel is ICommunicationObject failed)
                     {
-                        failed.Closed -= WcfClient_ClosedOrFaulted;
-                        failed.Faulted -= WcfClient_ClosedOrFaulted;
-                        failed.Abort();
+                        LetGo(failed);
                     }
                     this.reloadRetry ??= new DelayedAction(LoadService);
                     this.reloadRetry.Schedule(ReloadRetryDelay);
                 }
             }
+        }
+
+        /// <summary>Detaches the reload handlers from a channel and aborts it.</summary>
+        private void LetGo(ICommunicationObject channel)
+        {
+            channel.Closed -= WcfClient_ClosedOrFaulted;
+            channel.Faulted -= WcfClient_ClosedOrFaulted;
+            channel.Abort();
         }
     }
 }

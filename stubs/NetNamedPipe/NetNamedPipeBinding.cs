@@ -99,7 +99,10 @@ namespace System.ServiceModel.Channels
             var pipe = new NamedPipeClientStream(".", PipeName(uri), PipeDirection.InOut, PipeOptions.Asynchronous);
             try
             {
-                await pipe.ConnectAsync(timeout >= TimeSpan.FromMilliseconds(int.MaxValue) ? Timeout.Infinite : (int)timeout.TotalMilliseconds);
+                // One attempt: like the real binding, which finds no pipe that a service has published,
+                // a pipe that nothing listens on fails at once instead of a thread polling it for the
+                // whole open timeout.
+                await pipe.ConnectAsync(0);
                 return new StreamConnection(pipe, bufferSize);
             }
             catch (Exception e) when (e is IOException or TimeoutException or UnauthorizedAccessException)

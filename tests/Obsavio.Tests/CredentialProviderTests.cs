@@ -20,6 +20,7 @@ public class CredentialProviderTests : IDisposable
     private static readonly TimeSpan Wait = TimeSpan.FromSeconds(20);
     private readonly WcfHostStub host = WcfHostStub.Start("CredProvHost");
     private readonly LogonUi logonUi = new();
+    private uint tilesStarted;
 
     public CredentialProviderTests()
     {
@@ -28,6 +29,8 @@ public class CredentialProviderTests : IDisposable
 
     public void Dispose()
     {
+        // Each tile opens its service connection in the background; let that finish before the host goes.
+        Until(() => host.Operations.Count(op => op == "OpenServiceCallbacks") >= tilesStarted).GetAwaiter().GetResult();
         host.Dispose();
         File.Delete(UsernamesList);
     }
@@ -58,6 +61,7 @@ public class CredentialProviderTests : IDisposable
         try { provider.Advise(logonUi, 7); }
         catch (PlatformNotSupportedException) when (!OperatingSystem.IsWindows()) { }
         provider.GetCredentialCount(out tiles, out _, out _);
+        tilesStarted += tiles;
         return provider;
     }
 

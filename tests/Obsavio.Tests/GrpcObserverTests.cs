@@ -87,6 +87,7 @@ public class GrpcObserverTests(ObsavioServiceFixture fixture)
         Assert.Equal("Gone", (await removed.Task.WaitAsync(Wait)).Key.Name);
         Assert.True((await unlock.Task.WaitAsync(Wait)).Enabled);
         observer.Shutdown();
+        await WcfClientTests.Until(() => service.KeyUpdates.Subscribers == 0);
     }
 
     [Fact]
@@ -280,6 +281,7 @@ public class GrpcObserverTests(ObsavioServiceFixture fixture)
 
         Assert.Equal("Gone", (await removed.Task.WaitAsync(Wait)).Key.Name);
         observer.Shutdown();
+        await WcfClientTests.Until(() => restarted.KeyUpdates.Subscribers == 0);
     }
 
     [Fact]

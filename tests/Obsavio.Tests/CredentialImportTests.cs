@@ -20,10 +20,13 @@ public class CredentialImportTests
         var file = Path.GetTempFileName();
         await File.WriteAllLinesAsync(file, new[] { "https://a.example,alice,pw1", "https://b.example,bob,pw2" });
 
-        var imported = await new CredParserBasedImporter(new CsvParser(), file).ImportCredentials();
+        var importer = new CredParserBasedImporter(new CsvParser(), file);
+        var imported = await importer.ImportCredentials();
 
         Assert.Equal(new[] { "alice", "bob" }, imported.Select(c => c.Username));
         Assert.Equal("pw2", imported[1].Password);
+        // The same file imported again adds no distinct entries.
+        Assert.Equal(2, imported.Concat(await importer.ImportCredentials()).Distinct().Count());
         File.Delete(file);
     }
 

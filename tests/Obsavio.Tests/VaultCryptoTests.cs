@@ -40,6 +40,7 @@ public class VaultCryptoTests
     public void ObjectKeyIsWrappedForBothKeysAndUnwrapsFromEither()
     {
         var vaultKey = (VaultKey)factory.GenerateNewVaultKey();
+        Assert.Equal(RsaCryptoProvider.KEYSIZE / 8, vaultKey.RKP.GetPublicKey().Parameters.Modulus.Length);
         var objectKey = RandomNumberGenerator.GetBytes(32);
         var package = factory.CreateObjectKeyCryptoProvider(vaultKey).Encrypt(objectKey);
 

@@ -60,6 +60,20 @@ public class VaultJsonTests
         Assert.Equal(42, (int)written["usages"][5]["payload"]);
         Assert.Equal("kept", written["meta"][2]["data"].ToString());
         Assert.Equal("login", written["usages"][0]["autofillData"]["form"].ToString());
+
+        // Credentials with the same content in separate lists, the username in other case, are
+        // equal and hash alike.
+        Credential Web(string username) => new(null, "hunter2", null, null, new[] { new WebUsageObject("https://mail.example.co.uk/login") }, username);
+        Assert.Single(new HashSet<Credential> { Web("alice@example.com"), Web("ALICE@example.com") });
+    }
+
+    [Fact]
+    public void VaultUserWithAnUnrecognisedPermissionMayDoNothing()
+    {
+        var user = JsonConvert.DeserializeObject<VaultUser>("""{ "userId": "u-2", "permission": 99 }""");
+        Assert.Equal(VaultUserPermissions.Unknown, user.Permission);
+        Assert.False(user.Permission.PermissionAllowed(VaultUserPermissionMask.Use));
+        Assert.True(VaultUserPermissions.Owner.PermissionAllowed(VaultUserPermissionMask.TransferOwnership));
     }
 
     [Fact]

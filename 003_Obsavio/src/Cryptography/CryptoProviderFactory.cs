@@ -53,9 +53,10 @@ namespace Obsavio.Cryptography
 
         IVaultKeyContainer ICryptoProviderFactory.GenerateNewVaultKey()
         {
-            // A vault key pairs a fresh RSA key pair with a separate 32-byte AES content key.
+            // A vault key pairs a fresh RSA key pair of KEYSIZE bits with a separate 32-byte AES
+            // content key.
             return new VaultKey(
-                new RsaKeyPair(new RSACryptoServiceProvider()),
+                new RsaKeyPair(new RSACryptoServiceProvider(RsaCryptoProvider.KEYSIZE)),
                 new AesKeyContainer(new byte[256 / 8], true));
         }
     }

@@ -47,9 +47,8 @@ namespace Obsavio.Data.Credentials
 
         public override int GetHashCode()
         {
-            // Urls.GetHashCode is the sequence's reference hash, not its contents, so equal values
-            // can hash differently.
-            return Username.GetHashCode() + Password.GetHashCode() + Urls.GetHashCode();
+            // Equal entries have equal URL sequences, so their first URL hashes alike.
+            return Username.GetHashCode() + Password.GetHashCode() + (Url?.GetHashCode() ?? 0);
         }
     }
 }

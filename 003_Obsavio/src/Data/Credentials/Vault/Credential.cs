@@ -12,8 +12,8 @@ namespace Obsavio.Data.Credentials.Vault
         [JsonProperty("password")] [DataMember(Name = "Password")] internal string Password { get; set; }
 
         /// <summary>
-        /// Username matches regardless of case, the password must match exactly, and each of our
-        /// usages must be in the other's list.
+        /// Username matches regardless of case, the password must match exactly, and each side's
+        /// usages must be in the other's list (a missing list counts as empty).
         /// </summary>
         public override bool Equals(object o)
         {
@@ -29,24 +29,24 @@ namespace Obsavio.Data.Credentials.Vault
                 return false;
             }
 
-            // Only this side's usages are checked, so a.Equals(b) can be true while b.Equals(a) is
-            // false.
-            foreach (var usage in Usages)
+            var usages = Usages ?? new List<UsageObject>();
+            var otherUsages = credential.Usages ?? new List<UsageObject>();
+            foreach (var usage in usages)
             {
-                if (!credential.Usages.Contains(usage))
+                if (!otherUsages.Contains(usage))
                 {
                     return false;
                 }
             }
 
-            return true;
+            return otherUsages.All(usages.Contains);
         }
 
         public override int GetHashCode()
         {
-            // Usages and Users add their list reference hashes, which do not follow the contents
-            // used by Equals.
-            return Username.GetHashCode() + Password.GetHashCode() + Usages.GetHashCode() + Users.GetHashCode();
+            // Only what Equals compares exactly enough to hash: the username without case and the
+            // password.
+            return System.StringComparer.CurrentCultureIgnoreCase.GetHashCode(Username ?? "") + (Password?.GetHashCode() ?? 0);
         }
 
         [JsonConstructor]

@@ -8,11 +8,11 @@ namespace Obsavio.Data.Credentials.Vault
     {
         /// <summary>
         /// True when any bit of the mask is set in the permissions, not when all are set; a zero
-        /// mask always gives false.
+        /// mask always gives false, and so does Unknown (-1), which allows nothing.
         /// </summary>
         public static bool PermissionAllowed(this VaultUserPermissions userPermissions, VaultUserPermissionMask mask)
         {
-            return ((int)userPermissions & (int)mask) > 0;
+            return userPermissions != VaultUserPermissions.Unknown && ((int)userPermissions & (int)mask) > 0;
         }
     }
 }

@@ -31,7 +31,7 @@ public class BluetoothTests
     public void ScannedDeviceKeepsItsFieldsAndDerivesTxPower()
     {
         var device = Device();
-        Assert.Equal((byte)Math.Round(0.5094 * -10 + 13.02), device.TxPower);
+        Assert.Equal((sbyte)Math.Round(0.5094 * -10 + 13.02), device.TxPower);
         Assert.Equal(new KeyUID(0x1234), device.UID);
         Assert.Equal(device, Device(-90));
         Assert.NotEqual(device, new ScannedDevice(-60, new BluetoothHardwareAddress(1), new KeyUID(0x1234), 3, DateTime.Now, default, default, 42, -10));
@@ -48,6 +48,23 @@ public class BluetoothTests
         Assert.Equal("\"1234\"", JsonConvert.SerializeObject(new KeyUID(0x1234)));
         Assert.Equal(new KeyUID(0x1234), JsonConvert.DeserializeObject<KeyUID>("\"1234\""));
         Assert.True(serial == JsonConvert.DeserializeObject<KeySerialNumber>(JsonConvert.SerializeObject(serial)));
+    }
+
+    [Fact]
+    public void IdsEqualThemselvesAndHashAsTheyCompare()
+    {
+        ScannedDevice noDevice = null;
+        KeySerialNumber noSerial = null;
+        KeyUID noUid = null;
+        Assert.True(noDevice == null && noSerial == null && noUid == null);
+        Assert.Single(new HashSet<KeySerialNumber> { new("aa:bb:cc:dd:01:02"), new("AA:BB:CC:DD:01:02") });
+        Assert.Single(new HashSet<UserID> { new("u-1"), new("U-1") });
+        Assert.Single(new HashSet<VaultEmail> { "alice@example.com", "Alice@Example.com" });
+
+        // An owner whose id is still being fetched is equal to itself only.
+        var pending = new KeyOwner((VaultEmail)"bob@example.com");
+        Assert.Contains(pending, new HashSet<KeyOwner> { pending });
+        Assert.NotEqual(pending, new KeyOwner((VaultEmail)"bob@example.com"));
     }
 
     [Fact]

@@ -42,7 +42,7 @@ namespace Obsavio.Bluetooth
         /// The tx power of the key, in dBm
         /// </summary>
         [IgnoreDataMember]
-        internal byte TxPower { get { return (byte) Math.Round(0.5094 * RawTxPower + 13.02);} }
+        internal sbyte TxPower { get { return (sbyte) Math.Round(0.5094 * RawTxPower + 13.02);} }
 
         /// <summary>
         /// The raw tx power of the device, 1/2 dBm
@@ -70,8 +70,9 @@ namespace Obsavio.Bluetooth
 
         public static bool operator ==(ScannedDevice a, ScannedDevice b)
         {
-            // Unlike BluetoothHardwareAddress, two null references compare unequal here.
-            if (ReferenceEquals(a, null) || ReferenceEquals(b, null)) return false;
+            // As with BluetoothHardwareAddress, two null references compare equal.
+            if (ReferenceEquals(a, b)) return true;
+            else if (ReferenceEquals(a, null) || ReferenceEquals(b, null)) return false;
             else return a.ToString() == b.ToString();
         }
 

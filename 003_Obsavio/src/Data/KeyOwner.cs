@@ -111,12 +111,14 @@ namespace Obsavio.Data
         }
 
         /// <summary>
-        /// If either side lacks a fetch task, compare plain UserId values. Otherwise both fetches
-        /// must have completed with equal ids; two pending owners compare unequal, even to
-        /// themselves.
+        /// The same owner always compares equal. Otherwise, if either side lacks a fetch task,
+        /// compare plain UserId values; else both fetches must have completed with equal ids, so two
+        /// different pending owners compare unequal.
         /// </summary>
         public static bool operator ==(KeyOwner a, KeyOwner b)
         {
+            if (ReferenceEquals(a, b))
+                return true;
             if (a?.UserIdFetchTask == null || b?.UserIdFetchTask == null)
                 return a?.UserId == b?.UserId;
             return a.UserIdFetchTask.IsCompleted && b.UserIdFetchTask.IsCompleted &&
@@ -133,8 +135,7 @@ namespace Obsavio.Data
     public class VaultEmail
     {
         /// <summary>
-        /// Compared case-insensitively but hashed case-sensitively, so equal emails in different
-        /// case may hash differently.
+        /// Compared and hashed case-insensitively, so equal emails in different case hash alike.
         /// </summary>
         [DataMember(Name = "accountEmail")]
         private readonly string accountEmail;
@@ -150,7 +151,7 @@ namespace Obsavio.Data
 
         public override int GetHashCode()
         {
-            return accountEmail.GetHashCode();
+            return StringComparer.CurrentCultureIgnoreCase.GetHashCode(accountEmail);
         }
 
         public override bool Equals(object o)
@@ -208,8 +209,7 @@ namespace Obsavio.Data
     public class UserID
     {
         /// <summary>
-        /// Equality ignores case under the current culture, while GetHashCode uses the exact
-        /// string.
+        /// Equality and GetHashCode both ignore case under the current culture.
         /// </summary>
         [DataMember(Name = "userId")]
         private readonly string userId;
@@ -228,7 +228,7 @@ namespace Obsavio.Data
 
         public override int GetHashCode()
         {
-            return userId.GetHashCode();
+            return StringComparer.CurrentCultureIgnoreCase.GetHashCode(userId);
         }
 
         public override bool Equals(object o)

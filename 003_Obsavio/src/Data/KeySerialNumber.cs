@@ -37,10 +37,12 @@ namespace Obsavio.Data
         }
 
         /// <summary>
-        /// Comparison ignores case; two nulls compare unequal.
+        /// Comparison ignores case; two nulls compare equal.
         /// </summary>
         public static bool operator ==(KeySerialNumber a, KeySerialNumber b)
         {
+            if (ReferenceEquals(a, b))
+                return true;
             if ((object)a == null || (object)b == null)
                 return false;
             return a.ToString().ToUpper() == b.ToString().ToUpper();
@@ -56,9 +58,9 @@ namespace Obsavio.Data
         }
 
         /// <summary>
-        /// The hash uses the string as stored, while equality ignores case.
+        /// The hash ignores case, as equality does.
         /// </summary>
-        public override int GetHashCode() => ToString().GetHashCode();
+        public override int GetHashCode() => ToString().ToUpper().GetHashCode();
     }
 
     class KeySnConverter : StoreValueAsStringConverter<KeySerialNumber>

@@ -37,11 +37,11 @@ namespace Obsavio.Data
         public override string ToString() => uid.ToString("X4");
 
         /// <summary>
-        /// Any null operand, even both, gives false.
+        /// Two nulls compare equal; a null and a non-null do not.
         /// </summary>
         public static bool operator ==(KeyUID a, KeyUID b)
         {
-            return (object)a != null && (object)b != null && a.uid == b.uid;
+            return ReferenceEquals(a, b) || ((object)a != null && (object)b != null && a.uid == b.uid);
         }
 
         public static bool operator !=(KeyUID a, KeyUID b) => !(a == b);

@@ -21,6 +21,10 @@ public class TimedExecutionTests
         action.Cancel();
         await Task.Delay(300);
         Assert.Equal(1, runs);
+
+        // A time already past runs at once.
+        Assert.True(action.Schedule(DateTime.Now.AddSeconds(-5)));
+        await WcfClientTests.Until(() => runs == 2);
     }
 
     [Fact]
@@ -37,6 +41,12 @@ public class TimedExecutionTests
         action.SignalComplete();
         Assert.False(action.Pending);
         Assert.True(action.Schedule(TimeSpan.FromMilliseconds(20)));
+        await WcfClientTests.Until(() => runs == 2);
+        action.SignalComplete();
+
+        // A time already past runs at once.
+        Assert.True(action.Schedule(DateTime.Now.AddSeconds(-5)));
+        await WcfClientTests.Until(() => runs == 3);
     }
 
     [Fact]
@@ -51,6 +61,11 @@ public class TimedExecutionTests
         // The third attempt while scheduled passes the threshold: the long wait is replaced.
         Assert.True(container.Schedule(TimeSpan.FromMilliseconds(20)));
         await WcfClientTests.Until(() => runs == 1);
+
+        // The run resets the count: a repeat while scheduled again only counts.
+        Assert.True(container.Schedule(TimeSpan.FromSeconds(30)));
+        Assert.False(container.Schedule(TimeSpan.FromMilliseconds(20)));
+        container.Cancel();
     }
 
     [Fact]
@@ -80,6 +95,12 @@ public class TimedExecutionTests
 
         var result = new TimeoutAction(() => Thread.Sleep(5000)).Start(TimeSpan.FromMilliseconds(100), ok => reported = ok);
         Assert.Equal((false, (bool?)false), (result, reported));
+
+        // Started again while the first run's stop is still pending: that stop reports nothing.
+        var calls = 0;
+        var reused = new TimeoutAction(() => { if (Interlocked.Increment(ref calls) == 2) { Thread.Sleep(1000); } });
+        Assert.True(reused.Start(TimeSpan.FromMilliseconds(300), _ => { }));
+        Assert.True(reused.Start(TimeSpan.FromSeconds(5), _ => { }));
     }
 
     [Fact]

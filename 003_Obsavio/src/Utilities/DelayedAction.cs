@@ -107,8 +107,9 @@ namespace Obsavio.Utilities
                 this.task = new TaskFactory().StartNew(() =>
                     {
                         // The continuation is not awaited; the outer task finishes as soon as the
-                        // delay is set up.
-                        Task.Delay(delay, this.tokenSource.Token).ContinueWith((t) =>
+                        // delay is set up. A negative delay (a time in the past) waits no time, as
+                        // Task.Delay rejects anything below -1 ms and takes -1 ms as forever.
+                        Task.Delay(delay < TimeSpan.Zero ? TimeSpan.Zero : delay, this.tokenSource.Token).ContinueWith((t) =>
                         {
                             // A cancelled delay skips the action. Cancel also clears Scheduled
                             // itself.
@@ -128,8 +129,7 @@ namespace Obsavio.Utilities
 
         public bool Schedule(DateTime timeToRun)
         {
-            // A time in the past gives a negative delay; Task.Delay rejects anything below -1 ms,
-            // so the delay task faults and the action is skipped.
+            // A time in the past gives a negative delay, which Schedule runs at once.
             return this.Schedule((timeToRun - DateTime.Now));
         }
 
@@ -200,8 +200,8 @@ namespace Obsavio.Utilities
                 this.task = new TaskFactory().StartNew(async () =>
                     {
                         // A cancelled delay throws here, so the rest is skipped. The exception
-                        // stays in the unobserved inner task.
-                        await Task.Delay(delay, this.tokenSource.Token).ConfigureAwait(false);
+                        // stays in the unobserved inner task. A negative delay waits no time.
+                        await Task.Delay(delay < TimeSpan.Zero ? TimeSpan.Zero : delay, this.tokenSource.Token).ConfigureAwait(false);
                         
                         // Scheduled goes false before Working goes true, so Pending stays true
                         // throughout.

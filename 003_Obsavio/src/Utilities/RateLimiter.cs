@@ -27,10 +27,10 @@ namespace Obsavio.Utilities
 
         public Task<T> Invoke<T>(Func<T> action)
         {
-            timesCalled++;
+            Interlocked.Increment(ref timesCalled);
             // Each call counts against the threshold for coolDownTime milliseconds, then drops
-            // off.
-            Task.Delay(coolDownTime).ContinueWith((Task t) => timesCalled -= 1);
+            // off; the count changes atomically, as the drop runs on a pool thread.
+            Task.Delay(coolDownTime).ContinueWith((Task t) => Interlocked.Decrement(ref timesCalled));
 
             var now = DateTime.Now;
             // Positive when this call came within the buffer of the previous one, e.g. 500 - 200

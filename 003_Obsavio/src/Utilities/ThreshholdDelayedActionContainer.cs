@@ -57,13 +57,18 @@ namespace Obsavio.Utilities
                     this.DelayedAction.Cancel();
                 }
             }
-            // DelayedAction.Action can be set only once, so this wrapper assignment is ignored
-            // after an action is already set.
+            else
+            {
+                // Nothing is pending: the last run has fired or was cancelled, so the count starts
+                // again.
+                this.attempedStarts = 0;
+            }
+            // DelayedAction.Action can be set only once, so this wrapper takes effect only for a
+            // delayed action built without one; it calls the action that was there before it.
+            var action = this.DelayedAction.Action;
             this.DelayedAction.Action = () =>
             {
-                // If the assignment ever took effect, this would call the wrapper itself instead
-                // of the original action.
-                this.DelayedAction.Action();
+                action?.Invoke();
                 // If it runs at all, reset the count for next time
                 this.attempedStarts = 0;
             };

@@ -16,6 +16,7 @@ namespace Obsavio.Utilities
 
         private bool success;
         private AutoResetEvent awaitable;
+        private readonly object reportLock = new object();
 
         internal TimeoutAction(Action action)
         {
@@ -28,14 +29,20 @@ namespace Obsavio.Utilities
 
         internal bool Start(TimeSpan timeout, Action<bool> onComplete)
         {
-            calledBack = false;
-            // A fresh event per run so a Set left from an earlier run cannot release this wait.
-            awaitable = new AutoResetEvent(false); 
-            onStop = onComplete;
-            var doTheThing = new Task(DoTheThing);
+            AutoResetEvent run;
+            lock (reportLock)
+            {
+                calledBack = false;
+                // A fresh event per run so a Set left from an earlier run cannot release this wait.
+                // The action and the stop of an earlier run hold their own event and report nothing
+                // for this one.
+                run = awaitable = new AutoResetEvent(false);
+                onStop = onComplete;
+            }
+            var doTheThing = new Task(() => DoTheThing(run));
             // The delayed stop reports failure if the action has not completed when the timeout
             // passes.
-            var handle = new DelayedAction(() => StopTheThing(doTheThing));
+            var handle = new DelayedAction(() => StopTheThing(doTheThing, run));
             doTheThing.Start();
             handle.Schedule(timeout);
             // Blocks the caller; the action itself is not cancelled on timeout and keeps running.
@@ -43,30 +50,36 @@ namespace Obsavio.Utilities
             return success;
         }
 
-        private void DoTheThing()
+        private void DoTheThing(AutoResetEvent run)
         {
             toDo();
-            // Only the first of completion and timeout reports; the loser sees calledBack and does
-            // nothing.
-            if (!calledBack)
+            // Only the first of completion and timeout reports, checked and set under the lock; the
+            // loser sees calledBack and does nothing.
+            lock (reportLock)
             {
-                onStop(true);
-                success = true;
-                calledBack = true;
-                awaitable.Set();
+                if (!calledBack && run == awaitable)
+                {
+                    onStop(true);
+                    success = true;
+                    calledBack = true;
+                    awaitable.Set();
+                }
             }
         }
 
-        private void StopTheThing(Task thingToStop)
+        private void StopTheThing(Task thingToStop, AutoResetEvent run)
         {
             // Waits at most one millisecond, giving a just-finished action a last chance to win.
             thingToStop.Wait(1);
-            if (!calledBack)
+            lock (reportLock)
             {
-                onStop(false);
-                success = false;
-                calledBack = true;
-                awaitable.Set();
+                if (!calledBack && run == awaitable)
+                {
+                    onStop(false);
+                    success = false;
+                    calledBack = true;
+                    awaitable.Set();
+                }
             }
         }
     }

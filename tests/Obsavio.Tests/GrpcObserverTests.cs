@@ -272,7 +272,11 @@ public class GrpcObserverTests(ObsavioServiceFixture fixture)
         var removed = new TaskCompletionSource<ObsavioChangedEventArgs>(TaskCreationOptions.RunContinuationsAsynchronously);
         observer.OnKeyRemoved += (_, e) => removed.TrySetResult(e);
         observer.Startup();
-        await service.KeyUpdates.WhenSubscribed().WaitAsync(Wait);
+        // The tray app's question observers come back too.
+        var questions = new GrpcObserver<TrayApp.TrayAppClient>[] { new TrayAppIdleTimeObserver(), new TrayAppStartServicesObserver(), new TrayAppAuthenticodeObserver(), new TrayAppTitleProcessIdObserver() };
+        foreach (var question in questions) { question.Startup(); }
+        await Task.WhenAll(service.KeyUpdates.WhenSubscribed(), service.IdleTime.Stream.WhenSubscribed(), service.StartServices.Stream.WhenSubscribed(),
+            service.Authenticode.Stream.WhenSubscribed(), service.TitleProcessId.Stream.WhenSubscribed()).WaitAsync(Wait);
 
         await service.DisposeAsync();
         var restarted = fixture.Service = await ObsavioServiceStub.StartAsync();
@@ -280,8 +284,14 @@ public class GrpcObserverTests(ObsavioServiceFixture fixture)
         restarted.KeyUpdates.Publish(new UpdateKeyResponseMessage { KeyRemoved = new() { Key = Key("Gone") } });
 
         Assert.Equal("Gone", (await removed.Task.WaitAsync(Wait)).Key.Name);
+        Assert.Equal(0, (await restarted.IdleTime.Ask(new())).IdleTime);
+        Assert.False((await restarted.StartServices.Ask(new() { Attempt = 1 })).Success);
+        Assert.False((await restarted.Authenticode.Ask(new() { Path = "x" })).Signed);
+        Assert.False((await restarted.TitleProcessId.Ask(new() { ProcessName = "p" })).HasId);
         observer.Shutdown();
-        await WcfClientTests.Until(() => restarted.KeyUpdates.Subscribers == 0);
+        foreach (var question in questions) { question.Shutdown(); }
+        await WcfClientTests.Until(() => restarted.KeyUpdates.Subscribers + restarted.IdleTime.Stream.Subscribers + restarted.StartServices.Stream.Subscribers
+            + restarted.Authenticode.Stream.Subscribers + restarted.TitleProcessId.Stream.Subscribers == 0);
     }
 
     [Fact]

@@ -36,13 +36,14 @@ internal class TrayAppFFOriginIdsObserver : GrpcObserver<TrayApp.TrayAppClient>
         }
         catch (Exception ex)
         {
-            // Failures resubscribe with a fresh token unless Monitor's own token was cancelled. This
-            // restart is not tracked by _task.
+            // Any failure, unless Monitor's own token was cancelled, resubscribes a second later
+            // (not at once, so a service that is down is not retried in a busy loop) with a fresh
+            // token source. _task follows the restart, so Shutdown cancels and waits for it.
             if (!cancellationToken.IsCancellationRequested) // we are canceling the operation to restart the connection.
             {
                 _cancellationToken.Dispose();
                 _cancellationToken = new();
-                _ = Monitor(_cancellationToken.Token);
+                _task = Task.Delay(1000).ContinueWith(_ => Monitor(_cancellationToken.Token)).Unwrap();
             }
         }
     }

@@ -37,13 +37,14 @@ internal class TrayAppFFPathObserver : GrpcObserver<TrayApp.TrayAppClient>
         }
         catch (Exception ex)
         {
-            // Failures resubscribe unless Monitor's own token was cancelled. Shutdown waits only on
-            // the original task.
+            // Any failure, unless Monitor's own token was cancelled, resubscribes a second later
+            // (not at once, so a service that is down is not retried in a busy loop) with a fresh
+            // token source. _task follows the restart, so Shutdown cancels and waits for it.
             if (!cancellationToken.IsCancellationRequested) // we are canceling the operation to restart the connection.
             {
                 _cancellationToken.Dispose();
                 _cancellationToken = new();
-                _ = Monitor(_cancellationToken.Token);
+                _task = Task.Delay(1000).ContinueWith(_ => Monitor(_cancellationToken.Token)).Unwrap();
             }
         }
     }

@@ -39,13 +39,14 @@ internal class TrayAppKeyboardTypeObserver : GrpcObserver<TrayApp.TrayAppClient>
         }
         catch (Exception ex)
         {
-            // Failures resubscribe with a new token source unless Monitor's own token was cancelled.
-            // The restarted task is not awaited.
+            // Any failure, unless Monitor's own token was cancelled, resubscribes a second later
+            // (not at once, so a service that is down is not retried in a busy loop) with a fresh
+            // token source. _task follows the restart, so Shutdown cancels and waits for it.
             if (!cancellationToken.IsCancellationRequested) // we are canceling the operation to restart the connection.
             {
                 _cancellationToken.Dispose();
                 _cancellationToken = new();
-                _ = Monitor(_cancellationToken.Token);
+                _task = Task.Delay(1000).ContinueWith(_ => Monitor(_cancellationToken.Token)).Unwrap();
             }
         }
     }

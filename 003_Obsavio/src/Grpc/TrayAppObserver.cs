@@ -67,14 +67,14 @@ internal class TrayAppObserver : GrpcObserver<TrayApp.TrayAppClient>
         }
         catch (Exception ex)
         {
-            // Any failure, unless Monitor's own token was cancelled, starts a fresh subscription on a
-            // new token. Shutdown cancels that new token but waits only on the first task.
+            // Any failure, unless Monitor's own token was cancelled, resubscribes a second later
+            // (not at once, so a service that is down is not retried in a busy loop) with a fresh
+            // token source. _task follows the restart, so Shutdown cancels and waits for it.
             if (!cancellationToken.IsCancellationRequested) // we are canceling the operation to restart the connection.
             {
                 _cancellationToken.Dispose();
                 _cancellationToken = new();
-                // The new Monitor call is fire-and-forget, so its faults are not observed here.
-                _ = Monitor(_cancellationToken.Token);
+                _task = Task.Delay(1000).ContinueWith(_ => Monitor(_cancellationToken.Token)).Unwrap();
             }
         }
     }

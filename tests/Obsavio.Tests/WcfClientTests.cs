@@ -83,6 +83,15 @@ public class WcfClientTests : IDisposable
         await Until(() => host.Opens == 2 && host.WindowsUsers.Count == 2);
     }
 
+    [Fact]
+    public async Task SafeCallbacksSwallowOnlyPipeErrorsAndEndAHungCallAtItsTimeout()
+    {
+        var hung = WcfDefs.SafeCallbackWithTimeout(() => new TaskCompletionSource<int>().Task, -1, TimeSpan.FromMilliseconds(100));
+        Assert.Equal(-1, await hung.WaitAsync(Wait));
+        Assert.Equal(-1, WcfDefs.SafeCallback<int>(() => throw new System.ServiceModel.CommunicationObjectFaultedException(), -1));
+        Assert.Throws<IOException>(() => WcfDefs.SafeCallback<int>(() => throw new IOException(), -1));
+    }
+
     internal sealed class TrayAppCallback : ITrayAppCallback
     {
         public void OpenObsavioUpdater(string version, IEnumerable<string> patchNotes) { }

@@ -47,10 +47,9 @@ namespace Obsavio.WCF
         {
             get
             {
-                // The check works in both directions. An exception matches if it is a subtype of a
-                // listed type, for example FaultException<T> under FaultException, or if it is a
-                // base of one, so a plain Exception also matches.
-                return (e) => allowedWcfExceptionTypes.Any(t => e.GetType().IsAssignableFrom(t) || t.IsAssignableFrom(e.GetType()));
+                // An exception matches if it is a listed type or a subtype of one, for example
+                // FaultException<T> under FaultException; a base such as a plain Exception does not.
+                return (e) => allowedWcfExceptionTypes.Any(t => t.IsAssignableFrom(e.GetType()));
             }
         }
 
@@ -74,25 +73,27 @@ namespace Obsavio.WCF
         /// <param name="failAfter">How long until the failure handler is triggered automatically.</param>
         public static async void SafeCallbackWithTimeout<T>(Func<Task<T>> func, TimeSpan failAfter)
         {
-            // The timeout throws on the scheduler's thread, not inside the awaited call. This
-            // overload's filter does not test for that message, so the timeout never ends the
-            // await.
-            var failTimeout = new DelayedAction(() => { throw new TimeoutException("SafeCallbackWithTimeoutTriggered"); });
+            // The timeout fails the awaited call with this message, which the filter catches, so
+            // a hung call ends when the timeout fires.
+            var timedOut = new TaskCompletionSource<T>(TaskCreationOptions.RunContinuationsAsynchronously);
+            var failTimeout = new DelayedAction(() => { timedOut.TrySetException(new TimeoutException("SafeCallbackWithTimeoutTriggered")); });
             // The timer starts before the call, so the time allowed includes the time spent
             // starting the call.
             failTimeout.Schedule(failAfter);
 
             try
             {
-                await func.Invoke();
-                // Cancelling after the await stops the timeout from firing once the call has
-                // returned.
+                await await Task.WhenAny(func.Invoke(), timedOut.Task);
+            }
+            catch (Exception e) when (Matcher(e) || e.Message == "SafeCallbackWithTimeoutTriggered")
+            {
+            } // client has disconnected and shut down WCF host
+            finally
+            {
+                // Cancelling once the call has ended, however it ended, stops the timeout from
+                // firing later.
                 failTimeout.Cancel();
             }
-            catch (Exception e) when (Matcher(e))
-            {
-                failTimeout.Cancel();
-            } // client has disconnected and shut down WCF host
         }
 
         /// <summary>
@@ -120,23 +121,25 @@ namespace Obsavio.WCF
         /// <param name="failvalue">Value to return if the call fails.</param>
         public static async Task<T> SafeCallbackWithTimeout<T>(Func<Task<T>> func, T failvalue, TimeSpan failAfter)
         {
-            // The same thrown TimeoutException is used here, but this overload's filter also
-            // catches it by its message text.
-            var failTimeout = new DelayedAction(() => { throw new TimeoutException("SafeCallbackWithTimeoutTriggered"); });
+            // The same timeout fails the awaited call, and the filter catches it by its message text.
+            var timedOut = new TaskCompletionSource<T>(TaskCreationOptions.RunContinuationsAsynchronously);
+            var failTimeout = new DelayedAction(() => { timedOut.TrySetException(new TimeoutException("SafeCallbackWithTimeoutTriggered")); });
             failTimeout.Schedule(failAfter);
 
             try
             {
-                // Non-matching exceptions reach the caller and leave the timeout still scheduled.
-                var retval = await func.Invoke();
-                failTimeout.Cancel();
+                // Non-matching exceptions reach the caller; the timeout is cancelled for them too.
+                var retval = await await Task.WhenAny(func.Invoke(), timedOut.Task);
                 return retval;
             }
             catch (Exception e) when (Matcher(e) || e.Message == "SafeCallbackWithTimeoutTriggered")
             {
-                failTimeout.Cancel();
                 return failvalue;
             } // client has disconnected and shut down WCF host
+            finally
+            {
+                failTimeout.Cancel();
+            }
         }
     }
 }

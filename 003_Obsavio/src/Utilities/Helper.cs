@@ -396,9 +396,12 @@ namespace Obsavio.Utilities
             if (regKey == null) return false;
 
             // Substring match on DisplayName, so "Firefox" also matches names such as "Mozilla
-            // Firefox (x64 en-US)". Subkeys opened here are not disposed.
-            return regKey.GetSubKeyNames().Select(keyName => regKey.OpenSubKey(keyName))
-                .Select(subKey => subKey?.GetValue(key) as string)
+            // Firefox (x64 en-US)". Each subkey is closed once its value is read.
+            return regKey.GetSubKeyNames().Select(keyName =>
+                {
+                    using var subKey = regKey.OpenSubKey(keyName);
+                    return subKey?.GetValue(key) as string;
+                })
                 .Where(displayName => displayName != null)
                 .Any(displayName => displayName!.Contains(value));
         }

@@ -47,6 +47,14 @@ namespace Obsavio.Utilities
         protected override Func<string, ushort> Deserialize => s => ushort.Parse(s, NumberStyles.HexNumber);
 
         protected override Func<ushort, string> Serialize => v => v.ToString("X4");
+
+        /// <summary>
+        /// A plain JSON number is the value itself, not hex digits.
+        /// </summary>
+        public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
+        {
+            return reader.TokenType == JsonToken.Integer ? Convert.ToUInt16(reader.Value) : base.ReadJson(reader, objectType, existingValue, serializer);
+        }
     }
 
     /// <summary>

@@ -40,7 +40,7 @@ namespace Obsavio.Utilities
 
         public static void LaunchProcess(ProcessStartInfo psi)
         {
-            var process = new Process
+            using var process = new Process
             {
                 StartInfo = psi
             };
@@ -53,7 +53,7 @@ namespace Obsavio.Utilities
 
         public static void LaunchProcessWait(ProcessStartInfo psi)
         {
-            var process = new Process
+            using var process = new Process
             {
                 StartInfo = psi
             };

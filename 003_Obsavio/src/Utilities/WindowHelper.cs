@@ -14,10 +14,7 @@ namespace Obsavio.Utilities
 
         private const int SW_RESTORE = 9;
         private const uint LSFW_LOCK = 1;
-        /// <summary>
-        /// Lock and unlock use the same code value here.
-        /// </summary>
-        private const uint LSFW_UNLOCK = LSFW_LOCK;
+        private const uint LSFW_UNLOCK = 2;
 
         private static readonly DelayedAction unlockForegroundFallback = new(ReleaseForegroundLock);
 

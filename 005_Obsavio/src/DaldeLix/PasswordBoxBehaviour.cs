@@ -61,8 +61,8 @@ namespace DaldeLix
             {
                 SetHasText(pb, !string.IsNullOrEmpty(pb.Password));
                 SetPasswordStrength(pb, PasswordGenerator.ScorePassword(pb.Password));
-                // Writing Poopword runs OnPoopwordChanged whenever the stored text differs, which
-                // assigns that text back to Password.
+                // Writing Poopword runs OnPoopwordChanged whenever the stored text differs; it
+                // leaves Password alone when it already holds that text, so the caret stays put.
                 SetPoopword(pb, pb.Password); 
                 //set the color of the PasswordStrength Bar based on the PasswordStrength variable
                 var GetPassStrength = GetPasswordStrength(pb);
@@ -150,7 +150,7 @@ namespace DaldeLix
 
         private static void OnPoopwordChanged(object sender, DependencyPropertyChangedEventArgs e)
         {
-            if (sender is PasswordBox pb)
+            if (sender is PasswordBox pb && pb.Password != (string)pb.GetValue(PoopwordProperty))
             {
                 pb.Password = (string)pb.GetValue(PoopwordProperty);
             }

@@ -71,10 +71,10 @@ namespace Obsavio.Bluetooth.Native
             for (var i = 0; i < 10; i++)
             {
                 var devInfo = deviceInfos[address];
-                // Adds another handler on each attempt, so a retried device ends up with several
-                // handlers.
+                // The handler is added for this attempt only and removed once it has paired.
                 devInfo.Pairing.Custom.PairingRequested += CustomOnPairingRequested;
                 dpr = await devInfo.Pairing.Custom.PairAsync(DevicePairingKinds.ConfirmOnly, DevicePairingProtectionLevel.None);
+                devInfo.Pairing.Custom.PairingRequested -= CustomOnPairingRequested;
                 if (dpr.Status == DevicePairingResultStatus.AlreadyPaired && deviceInfos[address].Name == "") //unpaired
                 {
                     await UnPair(address);

@@ -188,8 +188,10 @@ namespace Obsavio.Data.Passkeys
                 case COSEAlgorithmIdentifier.rs256:
                     if (publicKey != null)
                     {
-                        var provider = LoadRSAPublicKeyFromDer(publicKey); // Use the static method to load the public key from DER format
-                        return provider.VerifyData(message, signature, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
+                        using (var provider = LoadRSAPublicKeyFromDer(publicKey)) // Use the static method to load the public key from DER format
+                        {
+                            return provider.VerifyData(message, signature, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
+                        }
                     }
                     else
                     {

@@ -495,11 +495,9 @@ namespace Obsavio.CredentialProvider
             {
                 CredentialProviderEventsAdviseContext = upAdviseContext;
                 CredentialProviderEvents = pcpe;
-                // GetIUnknownForObject already adds one reference and AddRef adds a second.
-                // UnAdvise releases only one of them.
+                // GetIUnknownForObject adds the one reference that is held until UnAdvise
+                // releases it.
                 var o = Marshal.GetIUnknownForObject(pcpe);
-
-                Marshal.AddRef(o);
             }
 
             Logger.LogMethodLeave();
@@ -515,6 +513,8 @@ namespace Obsavio.CredentialProvider
             {
                 var o = Marshal.GetIUnknownForObject(CredentialProviderEvents);
 
+                // Releases the reference just taken and the one that Advise held.
+                Marshal.Release(o);
                 Marshal.Release(o);
 
                 CredentialProviderEvents = null;

@@ -118,11 +118,12 @@ namespace Obsavio.UI
                 case Key.End:
                     parent.CaretIndex = parent.Password.Length;
                     break;
-                // Delete removes the character after the caret, so the index stays.
+                // Delete removes the character after the caret, and Up adds no character, so the
+                // index stays.
                 case Key.Delete:
-                    break;
                 case Key.Up:
-                // Any other key, including Up and typed characters, advances the caret by one. For
+                    break;
+                // Any other key, including typed characters, advances the caret by one. For
                 // example, typing at index 3 gives 4.
                 default:
                     parent.CaretIndex += 1;

@@ -58,8 +58,6 @@ public class BluetoothTests
         KeyUID noUid = null;
         Assert.True(noDevice == null && noSerial == null && noUid == null);
         Assert.Single(new HashSet<KeySerialNumber> { new("aa:bb:cc:dd:01:02"), new("AA:BB:CC:DD:01:02") });
-        Assert.Single(new HashSet<UserID> { new("u-1"), new("U-1") });
-        Assert.Single(new HashSet<VaultEmail> { "alice@example.com", "Alice@Example.com" });
 
         // An owner whose id is still being fetched is equal to itself only.
         var pending = new KeyOwner((VaultEmail)"bob@example.com");

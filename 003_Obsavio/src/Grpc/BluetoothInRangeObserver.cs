@@ -55,15 +55,7 @@ internal class BluetoothInRangeObserver : BluetoothObserver
         }
         catch (Exception ex)
         {
-            // Any failure, unless Monitor's own token was cancelled, resubscribes a second later
-            // (not at once, so a service that is down is not retried in a busy loop) with a fresh
-            // token source. _task follows the restart, so Shutdown cancels and waits for it.
-            if (!cancellationToken.IsCancellationRequested) // we are canceling the operation to restart the connection.
-            {
-                _cancellationToken.Dispose();
-                _cancellationToken = new();
-                _task = Task.Delay(1000).ContinueWith(_ => Monitor(_cancellationToken.Token)).Unwrap();
-            }
+            Resubscribe(cancellationToken);
         }
     }
 }

@@ -33,5 +33,20 @@ namespace Obsavio.Grpc
         protected virtual async Task Monitor(CancellationToken cancellationToken)
         {
         }
+
+        /// <summary>
+        /// Called when Monitor fails: unless Monitor's own token was cancelled, resubscribes a
+        /// second later (not at once, so a service that is down is not retried in a busy loop) with
+        /// a fresh token source. _task follows the restart, so Shutdown cancels and waits for it.
+        /// </summary>
+        protected void Resubscribe(CancellationToken cancellationToken)
+        {
+            if (!cancellationToken.IsCancellationRequested) // we are canceling the operation to restart the connection.
+            {
+                _cancellationToken.Dispose();
+                _cancellationToken = new();
+                _task = Task.Delay(1000).ContinueWith(_ => Monitor(_cancellationToken.Token)).Unwrap();
+            }
+        }
     }
 }

@@ -50,7 +50,7 @@ namespace Zxcvbn_clr
 	internal partial class Module1
 	{
 		/// <summary>A new, zeroed match record.</summary>
-		internal unsafe static ZxcMatch* fd()
+		internal unsafe static ZxcMatch* AllocMatch()
 		{
 			ZxcMatch* match = (ZxcMatch*)Module1.AllocateMemory((uint)sizeof(ZxcMatch));
 			*match = default;
@@ -60,7 +60,7 @@ namespace Zxcvbn_clr
 		/// <summary>
 		/// Puts a match at the head of the result list; one that runs past MaxLen is freed instead.
 		/// </summary>
-		internal unsafe static void fe(ZxcMatch** Result, ZxcMatch* Match, int MaxLen)
+		internal unsafe static void AddResult(ZxcMatch** Result, ZxcMatch* Match, int MaxLen)
 		{
 			if (Match->Begin + Match->Length > MaxLen)
 			{

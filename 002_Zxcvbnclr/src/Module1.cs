@@ -37,40 +37,40 @@ namespace Zxcvbn_clr
 		[DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "tolower", SetLastError = true)]
 		[MethodImpl(MethodImplOptions.Unmanaged)]
 		[SuppressUnmanagedCodeSecurity]
-		internal static extern int tolower(int p0);
+		internal static extern int tolower(int c);
 
 		[DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "strncmp", SetLastError = true)]
 		[MethodImpl(MethodImplOptions.Unmanaged)]
 		[SuppressUnmanagedCodeSecurity]
-		internal static extern unsafe int strncmp(sbyte* p0, sbyte* p1, uint p2);
+		internal static extern unsafe int strncmp(sbyte* s1, sbyte* s2, uint n);
 
 		[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 		[SuppressUnmanagedCodeSecurity]
-		internal static extern unsafe void FreeMemory(void* p0);
+		internal static extern unsafe void FreeMemory(void* block);
 
 		[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 		[SuppressUnmanagedCodeSecurity]
-		internal static extern unsafe void* AllocateMemory(uint p0);
+		internal static extern unsafe void* AllocateMemory(uint size);
 
 		[DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "isdigit", SetLastError = true)]
 		[MethodImpl(MethodImplOptions.Unmanaged)]
 		[SuppressUnmanagedCodeSecurity]
-		internal static extern int isdigit(int p0);
+		internal static extern int isdigit(int c);
 
 		[DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "isupper", SetLastError = true)]
 		[MethodImpl(MethodImplOptions.Unmanaged)]
 		[SuppressUnmanagedCodeSecurity]
-		internal static extern int isupper(int p0);
+		internal static extern int isupper(int c);
 
 		[DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "islower", SetLastError = true)]
 		[MethodImpl(MethodImplOptions.Unmanaged)]
 		[SuppressUnmanagedCodeSecurity]
-		internal static extern int islower(int p0);
+		internal static extern int islower(int c);
 
 		[DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "strchr", SetLastError = true)]
 		[SuppressUnmanagedCodeSecurity]
 		[MethodImpl(MethodImplOptions.Unmanaged)]
-		internal static extern unsafe sbyte* strchr(sbyte* p0, int p1);
+		internal static extern unsafe sbyte* strchr(sbyte* s, int c);
 
 		/// <summary>
 		/// Multiplying before dividing keeps each step a whole binomial: C(5,2) goes 5/1 = 5, then
@@ -195,13 +195,13 @@ namespace Zxcvbn_clr
 			// ln 3 extra.
 			while (Module1.strncmp((sbyte*)Passwd, (sbyte*)next, (uint)length) == 0)
 			{
-				ZxcMatch* repeat = Module1.fd();
+				ZxcMatch* repeat = Module1.AllocMatch();
 				byte* r = (byte*)repeat;
 				*(double*)(r + MatchEntropy) = Math.Log(repeats) + *(double*)(match + MatchEntropy);
 				*(int*)(r + MatchType) = *(int*)(match + MatchType) + RepeatTypeFlag;
 				*(int*)(r + MatchLength) = total;
 				*(int*)(r + MatchBegin) = *(int*)(match + MatchBegin);
-				Module1.fe(Result, repeat, MaxLen);
+				Module1.AddResult(Result, repeat, MaxLen);
 				repeats++;
 				total += length;
 				next += length;
@@ -469,14 +469,14 @@ namespace Zxcvbn_clr
 			// also tried for repeats.
 			for (int len = length; len >= 3; len--)
 			{
-				ZxcMatch* match = Module1.fd();
+				ZxcMatch* match = Module1.AllocMatch();
 				byte* m = (byte*)match;
 				*(int*)(m + MatchType) = SequenceType;
 				*(int*)(m + MatchBegin) = Start;
 				*(int*)(m + MatchLength) = len;
 				*(double*)(m + MatchEntropy) = Math.Log(len) + entropy;
 				Module1.AddRepeatMatches(Result, match, sequenceStart, MaxLen);
-				Module1.fe(Result, match, MaxLen);
+				Module1.AddResult(Result, match, MaxLen);
 			}
 		}
 

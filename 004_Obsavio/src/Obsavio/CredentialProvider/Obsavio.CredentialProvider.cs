@@ -268,10 +268,10 @@ namespace Obsavio.CredentialProvider
                 return;
             }
 
-            var readIntoInRange = inRangeData as IList<CredProvData> ?? inRangeData.ToList();
+            var inRangeEntries = inRangeData as IList<CredProvData> ?? inRangeData.ToList();
             // Only the entry whose Username matches this tile's fully qualified name is used. If
             // there are duplicates, the first one wins and the others for other users are ignored.
-            var forSelf = readIntoInRange.FirstOrDefault(uir => uir.Username == user.FullyQualifiedName);
+            var forSelf = inRangeEntries.FirstOrDefault(uir => uir.Username == user.FullyQualifiedName);
 
             // If no entry is for this user, the tile keeps its current password and UI state.
             if (forSelf == null)
@@ -426,7 +426,7 @@ namespace Obsavio.CredentialProvider
 
 
     [ComVisible(true)]
-    [Guid("6ABA4AFD-A265-44D1-968A-BBC3CB2F27B9")]
+    [Guid(Definitions.CredentialProviderUID)]
     [ClassInterface(ClassInterfaceType.None)]
     [ProgId("Obsavio.CredentialProvider")]
     public class CredentialProvider : ICredentialProvider
@@ -497,7 +497,7 @@ namespace Obsavio.CredentialProvider
                 CredentialProviderEvents = pcpe;
                 // GetIUnknownForObject adds the one reference that is held until UnAdvise
                 // releases it.
-                var o = Marshal.GetIUnknownForObject(pcpe);
+                Marshal.GetIUnknownForObject(pcpe);
             }
 
             Logger.LogMethodLeave();

@@ -65,27 +65,27 @@ namespace DaldeLix
                 // leaves Password alone when it already holds that text, so the caret stays put.
                 SetPoopword(pb, pb.Password); 
                 //set the color of the PasswordStrength Bar based on the PasswordStrength variable
-                var GetPassStrength = GetPasswordStrength(pb);
+                var strength = GetPasswordStrength(pb);
                 // A new Themes dictionary is built on each change just to look up the three
                 // brushes by key.
                 Themes themes = new Themes();
-                SolidColorBrush eKAccentGreenBrush = new SolidColorBrush();
+                SolidColorBrush strengthBrush = new SolidColorBrush();
                 // Score bands: 20 or less is red, above 20 up to 40 is yellow, above 40 is green.
                 // For example, 35 gives yellow and 20.5 also gives yellow. A NaN score matches no
                 // branch and keeps the empty brush created above.
-                if (GetPassStrength <= 20)
+                if (strength <= 20)
                 {
-                    eKAccentGreenBrush = themes["EkPasswordStrengthRedBrush"] as SolidColorBrush;
+                    strengthBrush = themes["EkPasswordStrengthRedBrush"] as SolidColorBrush;
                 }
-                else if (GetPassStrength <= 40)
+                else if (strength <= 40)
                 {
-                    eKAccentGreenBrush = themes["EkPasswordStrengthYellowBrush"] as SolidColorBrush;
+                    strengthBrush = themes["EkPasswordStrengthYellowBrush"] as SolidColorBrush;
                 }
-                else if (GetPassStrength > 40)
+                else if (strength > 40)
                 {
-                    eKAccentGreenBrush = themes["EkPasswordStrengthGreenBrush"] as SolidColorBrush;
+                    strengthBrush = themes["EkPasswordStrengthGreenBrush"] as SolidColorBrush;
                 }
-                SetPasswordStrengthColor(pb, eKAccentGreenBrush);
+                SetPasswordStrengthColor(pb, strengthBrush);
             }
         }
 
@@ -171,12 +171,11 @@ namespace DaldeLix
         /// box must be passed as CommandParameter, because CanExecute is false for null. Setting
         /// Password raises PasswordChanged, which re-scores the box when the behaviour is enabled.
         /// </summary>
-        public static DependencyProperty GenerateCommandProperty = DependencyProperty.RegisterAttached("GenerateCommand", typeof(ICommand), typeof(PasswordBoxBehaviour), new UIPropertyMetadata(new ClickCommand<object>(passwerb =>
+        public static DependencyProperty GenerateCommandProperty = DependencyProperty.RegisterAttached("GenerateCommand", typeof(ICommand), typeof(PasswordBoxBehaviour), new UIPropertyMetadata(new ClickCommand<object>(parameter =>
         {
-            if (passwerb is PasswordBox pb)
+            if (parameter is PasswordBox pb)
             {
-               string password = PasswordGenerator.GenPassword(15, true);
-                pb.Password = password;
+                pb.Password = PasswordGenerator.GenPassword(15, true);
             }
         })));
 

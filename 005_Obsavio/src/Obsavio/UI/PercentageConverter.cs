@@ -13,13 +13,13 @@ namespace Obsavio.UI
         public object Convert(object[] value, Type targetType, object parameter, CultureInfo culture)
         {
             double size;
-            int pwGuessTime;
+            int percentage;
             if (value[0] is double)
             {
                 size = (double)value[0];
                 if (value[1] is int)
                 {
-                    pwGuessTime = (int)value[1];
+                    percentage = (int)value[1];
                 }
                 else
                 {
@@ -33,7 +33,7 @@ namespace Obsavio.UI
 
             // For example, 300 and 40 give 300 * 40 / 100 = 120.0. The double operand keeps the
             // division from being integer division.
-            return size * pwGuessTime / 100;
+            return size * percentage / 100;
         }
 
         public object[] ConvertBack(object value, Type[] targetType, object parameter, System.Globalization.CultureInfo culture)

@@ -40,7 +40,7 @@ namespace Obsavio.UI.PasswordManager
 
             if (useSymbols)
             {
-                normals.AddRange(symbols); ;
+                normals.AddRange(symbols);
             }
 
             while (charsLeftToAdd > 0)
@@ -61,9 +61,7 @@ namespace Obsavio.UI.PasswordManager
                 return 0d;
             }
 
-            var result = zx.ZxcvbnClrMatch(password);
-
-            return result;
+            return zx.ZxcvbnClrMatch(password);
         }
 
         // This function will place "toAdd" at the empty array slot (specified by index),

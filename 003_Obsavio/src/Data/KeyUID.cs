@@ -29,8 +29,8 @@ namespace Obsavio.Data
         /// </summary>
         internal KeyUID(JToken uid)
         {
-            var strDec = uid.ToString();
-            this.uid = UInt16.Parse(strDec, NumberStyles.HexNumber);
+            var hex = uid.ToString();
+            this.uid = UInt16.Parse(hex, NumberStyles.HexNumber);
         }
 
         internal ushort ToUShort() => uid;

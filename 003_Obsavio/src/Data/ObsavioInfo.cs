@@ -104,7 +104,7 @@ namespace Obsavio.Data
         /// Frozen and NeedsRePaired always start false; userpref is stored as given and not copied.
         /// </summary>
         internal ObsavioInfo(KeyUID UID, KeySerialNumber serialNumber, string name, int batteryLevel, int firmwareVersion,
-            ISymmetricEncryptionKeyContainer encrpytionKey, KeyOwner owner, Dictionary<WindowsUserName, UserKeyPreference> userpref, TimeSpan offset, bool emailOnLowBattery, bool isMachineKey = false) : this()
+            ISymmetricEncryptionKeyContainer encryptionKey, KeyOwner owner, Dictionary<WindowsUserName, UserKeyPreference> userpref, TimeSpan offset, bool emailOnLowBattery, bool isMachineKey = false) : this()
         {
             Frozen = false;
             this.UID = UID;
@@ -112,7 +112,7 @@ namespace Obsavio.Data
             Name = name;
             BatteryLevel = batteryLevel;
             FirmwareVersion = firmwareVersion;
-            EncryptionKey = encrpytionKey;
+            EncryptionKey = encryptionKey;
             Owner = owner;
             UserPrefs = userpref;
             Offset = offset;

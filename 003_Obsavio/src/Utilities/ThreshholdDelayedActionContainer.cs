@@ -15,7 +15,7 @@ namespace Obsavio.Utilities
         /// run is cancelled.
         /// </summary>
         private readonly int threshhold;
-        private int attempedStarts;
+        private int attemptedStarts;
 
         public T DelayedAction { get; }
 
@@ -43,7 +43,7 @@ namespace Obsavio.Utilities
         {
             this.DelayedAction = delayedAction;
             this.threshhold = threshhold;
-            this.attempedStarts = 0;
+            this.attemptedStarts = 0;
         }
 
         public bool Schedule(TimeSpan delay)
@@ -52,7 +52,7 @@ namespace Obsavio.Utilities
             {
                 // With threshhold 2, the first two repeat calls only count; the third cancels and
                 // reschedules, which resets the timer.
-                if (this.attempedStarts++ >= this.threshhold)
+                if (this.attemptedStarts++ >= this.threshhold)
                 {
                     this.DelayedAction.Cancel();
                 }
@@ -61,7 +61,7 @@ namespace Obsavio.Utilities
             {
                 // Nothing is pending: the last run has fired or was cancelled, so the count starts
                 // again.
-                this.attempedStarts = 0;
+                this.attemptedStarts = 0;
             }
             // DelayedAction.Action can be set only once, so this wrapper takes effect only for a
             // delayed action built without one; it calls the action that was there before it.
@@ -70,7 +70,7 @@ namespace Obsavio.Utilities
             {
                 action?.Invoke();
                 // If it runs at all, reset the count for next time
-                this.attempedStarts = 0;
+                this.attemptedStarts = 0;
             };
 
             // After a cancel, this schedules the new delay. Otherwise it returns false while a run
@@ -87,7 +87,7 @@ namespace Obsavio.Utilities
         {
             this.DelayedAction.Cancel();
             // Cancelling resets the count, so the threshold starts again from zero.
-            this.attempedStarts = 0;
+            this.attemptedStarts = 0;
         }
     }
 }

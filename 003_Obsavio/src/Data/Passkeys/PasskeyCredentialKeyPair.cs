@@ -56,8 +56,8 @@ namespace Obsavio.Data.Passkeys
                             }
                         }
                     case COSEAlgorithmIdentifier.ed25519:
-                        var ed25519KeyPairGenerator = new Ed25519PrivateKeyParameters(privateKey);
-                        Ed25519PublicKeyParameters publicKey = ed25519KeyPairGenerator.GeneratePublicKey();
+                        var ed25519PrivateKey = new Ed25519PrivateKeyParameters(privateKey);
+                        Ed25519PublicKeyParameters publicKey = ed25519PrivateKey.GeneratePublicKey();
                         return publicKey.GetEncoded();
                     case COSEAlgorithmIdentifier.es256:
                         var pair = GetEcdsaKeyPairFromDer(privateKey);

@@ -12,7 +12,7 @@ namespace Obsavio.Data.Credentials.Legacy
         [JsonProperty("keyId")] internal KeySerialNumber KeySn { get; set; }
 
         [JsonProperty("encryptedCredential")]
-        internal Obsavio.Cryptography.EncryptedData EncrpytedCredential { get; set; }
+        internal Obsavio.Cryptography.EncryptedData EncryptedCredential { get; set; }
 
         /// <summary>
         /// URL stays a raw JToken because its JSON shape is not fixed here.

@@ -65,14 +65,14 @@ namespace Obsavio.Data.Credentials.Vault
                 if (json["meta"] is JArray meta)
                 {
                     var convertedMeta = new List<MetaPropertyBase>();
-                    foreach (var meta_1 in meta)
+                    foreach (var metaToken in meta)
                     {
-                        if (meta_1 == null || meta_1["type"] == null  || meta_1["type"].ToString() == "usageHistory")
+                        if (metaToken == null || metaToken["type"] == null  || metaToken["type"].ToString() == "usageHistory")
                         {
                             continue;
                         }
 
-                        var obj = JsonConvert.DeserializeObject<MetaPropertyBase>(meta_1.ToString(), metaConverter);
+                        var obj = JsonConvert.DeserializeObject<MetaPropertyBase>(metaToken.ToString(), metaConverter);
                         if (obj != null)
                         {
                             convertedMeta.Add(obj);

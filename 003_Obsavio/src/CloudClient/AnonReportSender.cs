@@ -203,14 +203,13 @@ namespace Obsavio.CloudClient
 
             if (e is System.Reflection.ReflectionTypeLoadException rtle)
             {
-                var resInner = result;
                 // Inner reports are sent concurrently, one level deeper, each naming the outer
                 // report's hashcode as its parent.
                 var sub = await Task.WhenAll(rtle.LoaderExceptions.Select(ex => SendExceptionReport(ex, "rtleInner", depth + 1, report.HashCode, true)));
 
                 // Aggregate with no seed throws on an empty sequence, so an exception with no
                 // loader exceptions would fail here.
-                result = resInner & sub.Aggregate((curr, next) => curr & next);
+                result &= sub.Aggregate((curr, next) => curr & next);
             }
 
             return result;

@@ -54,7 +54,6 @@ public class ApiObserver: GrpcObserver<Api.ApiClient>
         }
         catch (Exception e)
         {
-            _ = e.Data;
             Resubscribe(cancellationToken);
         }
     }

@@ -17,8 +17,8 @@ static class GrpcCommon
         var uid = new KeyUID(BitConverter.ToUInt16(key.Uid.ToByteArray()));
         var serial = new KeySerialNumber(key.SerialNumber);
         var name = key.Name;
-        var battery = (int)key.BatteryLevel;
-        var fwVersion = (int)key.FirmwareVersion;
+        var battery = key.BatteryLevel;
+        var fwVersion = key.FirmwareVersion;
         // Wraps the transferred key bytes; FromObsavioInfo sends 32 zero bytes when there is no
         // key, so this side always gets a container.
         ISymmetricEncryptionKeyContainer encryptionKey =
@@ -113,8 +113,8 @@ static class GrpcCommon
             LastSeen = device.LastSeen.Ticks,
             Mode = (int)device.Mode,
             BtMode = (int)device.BtMode,
-            FirmwareVersion = (int)device.FirmwareVersion,
-            RawTxPower = (int)device.RawTxPower
+            FirmwareVersion = device.FirmwareVersion,
+            RawTxPower = device.RawTxPower
         };
     }
 }

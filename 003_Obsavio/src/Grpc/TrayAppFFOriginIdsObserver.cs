@@ -27,7 +27,6 @@ internal class TrayAppFFOriginIdsObserver : GrpcObserver<TrayApp.TrayAppClient>
                 while (await call.ResponseStream.MoveNext(cancellationToken))
                 {
                     // Only the arrival of the request matters, because its content is not read.
-                    var request = call.ResponseStream.Current;
                     var message = new GetFFOriginIdsMessage();
                     message.Ids.AddRange(OnGetFFOriginIds?.Invoke() ?? Array.Empty<string>());
                     await call.RequestStream.WriteAsync(message);

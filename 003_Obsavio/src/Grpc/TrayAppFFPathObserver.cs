@@ -27,7 +27,6 @@ internal class TrayAppFFPathObserver : GrpcObserver<TrayApp.TrayAppClient>
                 while (await call.ResponseStream.MoveNext(cancellationToken))
                 {
                     // The request content is unused, because each request just triggers a reply.
-                    var request = call.ResponseStream.Current;
                     await call.RequestStream.WriteAsync(new()
                     {
                         Path = OnGetFFPath?.Invoke() ?? string.Empty

@@ -22,7 +22,6 @@ internal class TrayAppIdleTimeObserver : GrpcObserver<TrayApp.TrayAppClient>
             {
                 while (await call.ResponseStream.MoveNext(cancellationToken))
                 {
-                    var request = call.ResponseStream.Current;
                     await call.RequestStream.WriteAsync(new()
                     {
                         IdleTime = OnGetIdleTimeRequested?.Invoke() ?? 0

@@ -50,7 +50,7 @@ namespace Obsavio.Utilities
             if (String.IsNullOrEmpty(email)) return false;
             try
             {
-                var addr = new MailAddress(email);
+                new MailAddress(email);
                 return true;
             }
             catch (Exception e) when (e is FormatException or ArgumentException or ArgumentNullException)

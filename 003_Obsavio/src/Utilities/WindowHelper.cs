@@ -39,7 +39,7 @@ namespace Obsavio.Utilities
                 ShowWindow(handle, SW_RESTORE);
             }
 
-            bool success = SetForegroundWindow(handle);
+            SetForegroundWindow(handle);
         }
 
         /// <summary>

@@ -129,8 +129,7 @@ namespace Obsavio.WCF
             try
             {
                 // Non-matching exceptions reach the caller; the timeout is cancelled for them too.
-                var retval = await await Task.WhenAny(func.Invoke(), timedOut.Task);
-                return retval;
+                return await await Task.WhenAny(func.Invoke(), timedOut.Task);
             }
             catch (Exception e) when (Matcher(e) || e.Message == "SafeCallbackWithTimeoutTriggered")
             {

@@ -47,8 +47,7 @@ namespace Obsavio.WCF
                     // The report is awaited before the rethrow, so the caller sees the error only
                     // after sending finishes. If sending throws, that exception replaces the
                     // original one.
-                    var detailRequest =  new AnonReportSender().SendExceptionReport(ex, "wcf", 0, null, true);
-                    await detailRequest;
+                    await new AnonReportSender().SendExceptionReport(ex, "wcf", 0, null, true);
                     throw;
                 }
             }

@@ -113,8 +113,7 @@ namespace Obsavio.Data.Passkeys
                     throw new NotSupportedException($"Unsupported algorithm: {algorithm}");
             }
 
-            var encodedPublicKeyData = CBORObject.FromObject(dict).EncodeToBytes();
-            return encodedPublicKeyData;
+            return CBORObject.FromObject(dict).EncodeToBytes();
         }
 
         public byte[] rawRepresentation

@@ -12,8 +12,7 @@ namespace Obsavio.Cryptography
     {
         public ISymmetricEncryptionKeyContainer GenerateNewAesKeyContainer()
         {
-            // A 256-bit AES key is 32 bytes.
-            return new AesKeyContainer(new byte[256 / 8], true);
+            return new AesKeyContainer(new byte[AesKeyContainer.AES_KEY_SIZE], true);
         }
 
         IAesCbcCryptoProvider ICryptoProviderFactory.CreateAesCbcCryptoProvider(ISymmetricEncryptionKeyContainer key)
@@ -57,7 +56,7 @@ namespace Obsavio.Cryptography
             // content key.
             return new VaultKey(
                 new RsaKeyPair(new RSACryptoServiceProvider(RsaCryptoProvider.KEYSIZE)),
-                new AesKeyContainer(new byte[256 / 8], true));
+                new AesKeyContainer(new byte[AesKeyContainer.AES_KEY_SIZE], true));
         }
     }
 }

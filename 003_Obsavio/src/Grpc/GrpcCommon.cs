@@ -48,7 +48,7 @@ static class GrpcCommon
             Name = key.Name, BatteryLevel = key.BatteryLevel, FirmwareVersion = key.FirmwareVersion,
             EncryptionKey =
                 Google.Protobuf.ByteString.CopyFrom(
-                    key.EncryptionKey != null ? key.EncryptionKey.GetEncryptionKey() : new byte[32]),
+                    key.EncryptionKey != null ? key.EncryptionKey.GetEncryptionKey() : new byte[AesKeyContainer.AES_KEY_SIZE]),
             Owner = new KeyOwner2
             {
                 Uid = key.Owner.UserId.ToString(),

@@ -51,11 +51,11 @@ namespace Obsavio.Data.Passkeys
             rpIdHash = SHA256.HashData(Encoding.UTF8.GetBytes(rpId));
 
             // These flags should be good.
-            flags = 0x1d;
+            flags = (byte)(Flags.userPresented | Flags.userVerified | Flags.backupEligible | Flags.backupStatus);
             // 0x1d sets userPresented, userVerified, backupEligible and backupStatus (1+4+8+16);
             // attestedData (0x40) is added only when a credential ID is given, giving 0x5d.
             if (credentialId != null)
-                flags |= 0x40;
+                flags |= (byte)Flags.attestedData;
 
             this.credentialId = credentialId;
             this.rawPublicKey = rawPublicKey;
@@ -79,13 +79,13 @@ namespace Obsavio.Data.Passkeys
             {
                 case COSEAlgorithmIdentifier.ed25519:
                     dict.Add(1, 1); // kty: OKP (Octet Key Pair)
-                    dict.Add(3, -8); // alg: EdDSA algorithm
+                    dict.Add(3, (int)COSEAlgorithmIdentifier.ed25519); // alg: EdDSA algorithm
                     dict.Add(-1, 6); // crv: Ed25519
                     dict.Add(-2, publicKey);
                     break;
                 case COSEAlgorithmIdentifier.es256:
                     dict.Add(1, 2); // kty: EC2 (Elliptic Curve)
-                    dict.Add(3, -7); // alg: ES256 algorithm
+                    dict.Add(3, (int)COSEAlgorithmIdentifier.es256); // alg: ES256 algorithm
                     dict.Add(-1, 1); // crv: P-256 curve
                     // Relies on the DER SubjectPublicKeyInfo ending in the uncompressed point
                     // 0x04, X, Y: the last 64 bytes are X (32) then Y (32).
@@ -104,7 +104,7 @@ namespace Obsavio.Data.Passkeys
 
                     // kty 3 is RSA and alg -257 is RS256; -1 holds n and -2 holds e.
                     dict.Add(1, 3);
-                    dict.Add(3, -257);
+                    dict.Add(3, (int)COSEAlgorithmIdentifier.rs256);
                     dict.Add(-1, modulus);
                     dict.Add(-2, exponent);
 

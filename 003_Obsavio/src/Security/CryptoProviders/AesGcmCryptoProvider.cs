@@ -41,7 +41,7 @@ namespace Obsavio.Security.CryptoProviders
         {
             if (data == null) { return null; }
 
-            var nonce = new byte[12];
+            var nonce = new byte[NONCE_BIT_SIZE / 8];
             random.NextBytes(nonce, 0, nonce.Length);
 
             GcmBlockCipher cipher = new GcmBlockCipher(new AesEngine());

@@ -70,10 +70,10 @@ namespace Obsavio.Data.Credentials.Vault
             {
                 return jsonObject.ToObject(types[type]);
             }
-            else if (jsonObject["type"]?.ToString() is string && this.types.ContainsKey("<unknown>"))
+            else if (jsonObject["type"]?.ToString() is string && this.types.ContainsKey(DynamicJsonDefs.UNKNOWN_TYPE))
             {
                 // Go as an unknown type
-                return jsonObject.ToObject(types["<unknown>"]);
+                return jsonObject.ToObject(types[DynamicJsonDefs.UNKNOWN_TYPE]);
             }
             return null;
         }

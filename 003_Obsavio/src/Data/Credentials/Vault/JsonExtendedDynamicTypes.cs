@@ -279,7 +279,7 @@ namespace Obsavio.Data.Credentials.Vault
 
         public UnknownMeta() : base()
         {
-            Type = "<unknown>";
+            Type = DynamicJsonDefs.UNKNOWN_TYPE;
         }
 
         /// <summary>

@@ -283,7 +283,7 @@ namespace Obsavio.Data.Credentials.Vault
 
         public UnknownUsage() : base()
         {
-            Type = "<unknown>";
+            Type = DynamicJsonDefs.UNKNOWN_TYPE;
         }
 
         /// <summary>

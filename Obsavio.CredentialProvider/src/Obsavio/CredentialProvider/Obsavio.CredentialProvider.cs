@@ -294,11 +294,9 @@ namespace Obsavio.CredentialProvider
                 NoKeyInRange();
             }
 
-            // Windows versions are compared as two-digit numbers here (below 80 means older than
-            // Windows 8). On those systems the tile would not refresh on its own, so
-            // CredentialsChanged is raised only when the in-range state actually flips, not on
-            // every update.
-            if ((int) new LegacySystemInfo().GetWindowsVersion() < 80 && lastUnlockValue != forSelf.InRange)
+            // Before Windows 8 the tile would not refresh on its own, so CredentialsChanged is
+            // raised only when the in-range state actually flips, not on every update.
+            if (new LegacySystemInfo().GetWindowsVersion() < WindowsVersion.Windows8 && lastUnlockValue != forSelf.InRange)
             {
                 // changes to the value of IsAutoLogonWithUsageScenario only seem to
                 // be observed on Windows 8+ => simulate CredentialsChanged event elsewhere
